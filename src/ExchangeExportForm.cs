@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using Aspose.Email;
+using Aspose.Email.Exchange;
+
+using TreeksLicensingLibrary2.EasyIntegration;
+using Aspose.Email.Outlook.Pst;
+
+public sealed partial class ExchangeExportForm : Form
+{
+    #region Fields
+
+    /// <summary>
+    /// Represents extended exchange client.
+    /// </summary>
+    private IEWSClient client = null;
+
+    private SaveFileDialog saveFileDlg;
+
+    private TreeView folderTree;
+
+    private ImageList folderImageList;
+
+    private FolderBrowserDialog browseFolderDlg;
+
+    private ContextMenuStrip folderContextMenu;
+
+    private ToolStripMenuItem folderMenuItem1;
+
+    private ToolStripMenuItem folderMenuItem2;
+
+    private ToolStripMenuItem folderMenuItem3;
+
+    private ToolStripMenuItem folderMenuItem4;
+
+    private ToolStripMenuItem folderMenuItem5;
+
+    private ToolStripMenuItem folderMenuItem6;
+
+    private ToolStripMenuItem folderMenuItem7;
+
+    private ImageList stateImageList;
+
+    private SplitContainer mainSplitContainer;
+
+    private GroupBox grpFormat;
+
+    private RadioButton rbFormat1;
+
+    private RadioButton rbFormat2;
+
+    private Button btnExport;
+
+    private GroupBox grpDestination;
+
+    private TextBox txtDestination;
+
+    private PictureBox picBrowse;
+
+    private Button btnBrowse;
+
+    private GroupBox grpFilter;
+
+    private CheckBox chkFilter1;
+
+    private TextBox txtFilter1;
+
+    private CheckBox chkFilter2;
+
+    private RadioButton rbFilter1;
+
+    private RadioButton rbFilter2;
+
+    private TextBox txtFilter2;
+
+    private GroupBox grpDateRange;
+
+    private CheckBox chkFolderStructure;
+
+    private Label lblFrom;
+
+    private Label lblTo;
+
+    private DateTimePicker dtpFrom;
+
+    private DateTimePicker dtpTo;
+
+    private bool isSearch = true;
+
+    private bool searchMode = false;
+
+    private bool EWSBackupDate = false;
+
+    /// <summary>
+    /// List of treenodes.
+    /// </summary>
+    private List<string> nodeTags = new List<string>();
+
+    /// <summary>
+    /// Starts empty rather than null, so it can be enumerated before anything is added.
+    /// </summary>
+    private List<MessageInfo> messageInfoList = new List<MessageInfo>();
+
+    /// <summary>
+    /// The list of messages
+    /// </summary>
+    private List<Aspose.Email.Outlook.MapiMessage> mapiMessageList = new List<Aspose.Email.Outlook.MapiMessage>();
+
+    /// <summary>
+    /// Digits, brackets and space. Trimming "Inbox (12)" with this set leaves "Inbox", but leading
+    /// digits would be removed too.
+    /// </summary>
+    private char[] trimChars = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
+    /// <summary>
+    /// Each form builds its own licence interface from the same embedded resource and decoded
+    /// string.
+    /// </summary>
+    private TLLInterface clientInterface = new TLLInterface(ImageResources.GetBinaryResource(), StringDecoder.GetString(-704588240));
+
+    private IContainer components = null;
+
+    #endregion Fields
+
+    #region Constructor
+
+    /// <summary>
+    /// Connect to PST from Exchange Server Constructor
+    /// </summary>
+    /// <param name="Tree">TreeView</param>
+    /// <param name="IsDayWiseBackup">bool Value</param>
+    public ExchangeExportForm(TreeView Tree, bool IsDayWiseBackup)
+    {
+        InitializeComponent();
+
+        // The day-wise flag is stored before InIEWS runs, so it is already set if that call reads
+        // it.
+        EWSBackupDate = IsDayWiseBackup;
+        InIEWS(Tree);
+        // Day-wise backups cannot use the folder-structure option. It is enabled only when
+        // IsDayWiseBackup is false.
+        chkFolderStructure.Enabled = !IsDayWiseBackup;
+    }
+
+    #endregion Constructor
+
+    #region Dispose Method
+
+    /// <summary>
+    /// Dispose Form Components
+    /// </summary>
+    /// <param name="disposing">bool Value</param>
+    protected override void Dispose(bool disposing)
+    {
+        // Designer components are released only when disposing is true.
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #endregion Dispose Method
+}

@@ -1,0 +1,675 @@
+using Aspose.Email.Exchange;
+using Aspose.Email.Mail;
+using Aspose.Email.Outlook;
+using Aspose.Email.Outlook.Pst;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+public sealed class ExportForm : Form
+{
+    /// <summary>
+    /// Constructor for export to a new Outlook data file under strPath. No Exchange client is set,
+    /// so strPath_Subject must select the data-file branch in RunExport.
+    /// </summary>
+    public ExportForm(TreeView tvwFolder, string strPath, string strPath_Subject, bool blnMaxLimit)
+    {
+        InitializeComponent();
+        this.tv = tvwFolder;
+        this.strSelectedPath = strPath;
+        this.strpath_subject = strPath_Subject;
+        this.bln_max = blnMaxLimit;
+    }
+
+    /// <summary>
+    /// Constructor for Exchange export. blnCreateYearwiseFolder chooses between mapping folders
+    /// from the mailbox root and creating them under a fixed folder, and a non-empty
+    /// strfolder_named adds one named folder above them.
+    /// </summary>
+    public ExportForm(IEWSClient client, TreeView tvwfolder, bool blnCreateYearwiseFolder, string strfolder_named, string strPath_Subject, bool blnDateFilter, DateTime frmdate, DateTime todate, bool blnMaxLimit)
+    {
+        InitializeComponent();
+        this.ews_client = client;
+        this.tv = tvwfolder;
+        this.bln_folderYear = blnCreateYearwiseFolder;
+        this.foldername_if_no_yearwise = strfolder_named;
+        this.strpath_subject = strPath_Subject;
+        this.bln_todatefilter = blnDateFilter;
+        this.dtFrdate = frmdate;
+        this.dtTodate = todate;
+        this.bln_max = blnMaxLimit;
+    }
+
+    private void ExportForm_Load(object sender, EventArgs e)
+    {
+        // The export runs on a separate thread so the form stays responsive. Every control update
+        // from that thread goes through Invoke.
+        this.th = new Thread(RunExport);
+        th.Start();
+    }
+
+    private void RunExport()
+    {
+        // strpath_subject alone picks the target: the data-file branch uses strSelectedPath, and
+        // the other branch uses ews_client.
+        if (strpath_subject == StringDecoder.GetString(-704590418))
+        {
+            if (!Directory.Exists(strSelectedPath + StringDecoder.GetString(-704579633)))
+            {
+                Directory.CreateDirectory(strSelectedPath + StringDecoder.GetString(-704579633));
+            }
+            this.Invoke((MethodInvoker)new MethodInvoker(ShowPstStatus));
+            // The file name holds the current time with ':' and '/' replaced by '-'. Those
+            // characters are not allowed in Windows file names.
+            using (PersonalStorage storage = PersonalStorage.Create(strSelectedPath + StringDecoder.GetString(-704580551) + System.DateTime.Now.ToLongTimeString().Replace(':', '-').Replace('/', '-') + StringDecoder.GetString(-704580579), FileFormatVersion.Unicode))
+            {
+                FolderInfo info = storage.RootFolder.AddSubFolder(StringDecoder.GetString(-704580606));
+                // Top-level folders are the children of the first child of the tree's first node.
+                // The two upper levels are containers only and are not exported.
+                foreach (TreeNode node in this.tv.Nodes[0].Nodes[0].Nodes)
+                {
+                    ExportToPstFolder(info, node);
+                }
+            }
+        }
+        else
+        {
+            try
+            {
+                this.Invoke((MethodInvoker)new MethodInvoker(ShowExchangeStatus));
+                // The client is disposed when the export ends, so this form instance cannot run a
+                // second Exchange export.
+                using (this.ews_client)
+                {
+                    if (this.bln_folderYear)
+                    {
+                        if (this.foldername_if_no_yearwise == string.Empty)
+                        {
+                            // An empty name here maps tree folders onto standard mailbox folders
+                            // from the root instead of nesting them under a named folder.
+                            foreach (TreeNode node1 in this.tv.Nodes[0].Nodes[0].Nodes)
+                            {
+                                MigrateToExchangeFolder(this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.RootUri), node1);
+
+                            }
+                        }
+                        else
+                        {
+                            ExchangeFolderInfo info2 = new ExchangeFolderInfo();
+                            // An existing folder of that name under the root is reused, so running
+                            // the export again does not add a duplicate.
+                            if (!this.ews_client.FolderExists(this.ews_client.MailboxInfo.RootUri, this.foldername_if_no_yearwise, out info2))
+                            {
+                                info2 = this.ews_client.CreateFolder(this.ews_client.MailboxInfo.RootUri, this.foldername_if_no_yearwise);
+                            }
+                            foreach (TreeNode node2 in this.tv.Nodes[0].Nodes[0].Nodes)
+                            {
+                                MigrateToNewExchangeFolder(info2, node2);
+
+
+                            }
+                        }
+                    }
+                    else
+                    {
+                        try
+                        {
+                            // If no folder info comes back, or an exception with the matching
+                            // message text is raised, the login dialog is shown and loginFailed is
+                            // set for the caller to read after the form closes.
+                            ExchangeFolderInfo info3 = this.ews_client.GetFolderInfo(StringDecoder.GetString(-704580494));
+                            if (info3 != null)
+                            {
+                                if (this.foldername_if_no_yearwise == string.Empty)
+                                {
+                                    foreach (TreeNode node3 in this.tv.Nodes[0].Nodes[0].Nodes)
+                                    {
+                                        MigrateToNewExchangeFolder(info3, node3);
+                                    }
+                                }
+                                else
+                                {
+                                    ExchangeFolderInfo info4 = new ExchangeFolderInfo();
+                                    if (!this.ews_client.FolderExists(info3.Uri, this.foldername_if_no_yearwise, out info4))
+                                    {
+                                        info4 = this.ews_client.CreateFolder(info3.Uri, this.foldername_if_no_yearwise);
+                                    }
+                                    foreach (TreeNode node4 in this.tv.Nodes[0].Nodes[0].Nodes)
+                                    {
+                                        MigrateToNewExchangeFolder(info4, node4);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                this.loginDialog.ShowDialog();
+                                this.loginFailed = true;
+                            }
+                        }
+                        catch (Exception exception)
+                        {
+                            // Only this exact message text counts as a login failure. Any other
+                            // exception is dropped without notice.
+                            if (exception.Message == StringDecoder.GetString(-704580523))
+                            {
+                                this.loginDialog.ShowDialog();
+                                this.loginFailed = true;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        // Runs on every path, including after a login failure, so the form always closes with
+        // DialogResult.OK. Callers must check loginFailed to tell the outcomes apart.
+        this.Invoke((MethodInvoker)new MethodInvoker(ExportCompleted));
+
+
+    }
+
+    private void MigrateToExchangeFolder(ExchangeFolderInfo pFolderInfo, System.Windows.Forms.TreeNode tn)
+    {
+        var v = new
+        {
+            sfn = tn.Name,
+            sfn1 = tn.Name.ToUpper()
+        };
+        bool @checked = tn.Checked;
+        if (@checked)
+        {
+            ExchangeFolderInfo t = new ExchangeFolderInfo();
+            if (v.sfn1 == StringDecoder.GetString(-704580379))
+            {
+                // The mapped-name match goes to the mailbox Inbox only at the root. Deeper down, a
+                // folder of the same name is found or created under the parent instead.
+                if (pFolderInfo.Uri == this.ews_client.MailboxInfo.RootUri)
+                {
+                    t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.InboxUri);
+                }
+                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, v.sfn, out t))
+                {
+                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, v.sfn);
+                }
+            }
+            else if (v.sfn1 == StringDecoder.GetString(-704580375))
+            {
+                t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.DraftsUri);
+            }
+            else if (v.sfn1 == StringDecoder.GetString(-704580386))
+            {
+                t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.OutboxUri);
+            }
+            else if (v.sfn1 == StringDecoder.GetString(-704580413) || v.sfn1 == StringDecoder.GetString(-704580292))
+            {
+                t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.SentItemsUri);
+            }
+            else if (v.sfn1 == StringDecoder.GetString(-704580313) || v.sfn1 == StringDecoder.GetString(-704580335) || v.sfn1 == StringDecoder.GetString(-704580350))
+            {
+                t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.JunkeMailsUri);
+            }
+            else if (v.sfn1 == StringDecoder.GetString(-704580237))
+            {
+                t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.DeletedItemsUri);
+            }
+            else
+            {
+                // A parent with no Uri is treated as the mailbox root.
+                if (pFolderInfo.Uri == null)
+                {
+                    if (!this.ews_client.FolderExists(this.ews_client.MailboxInfo.RootUri, v.sfn, out t))
+                    {
+                        t = this.ews_client.CreateFolder(this.ews_client.MailboxInfo.RootUri, v.sfn);
+
+                    }
+                }
+                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, v.sfn, out t))
+                {
+                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, v.sfn);
+                }
+
+            }
+            string[] strfileNames = Directory.GetFiles(tn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
+            // The bar is reset for each exported folder, so it shows progress within the current
+            // folder only.
+            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            {
+                // The bar maximum is the file count before filtering or capping, so with a filter
+                // or the cap it may never reach the end. The Value < Maximum guard keeps Increment
+                // from going past Maximum.
+                this.pb.Maximum = strfileNames.Length;
+                this.pb.Value = 0;
+            }));
+            int num = 0;
+            foreach (string strFileName in strfileNames)
+            {
+                try
+                {
+                    MailMessage message = MailMessage.Load(strFileName);
+                    if (this.bln_todatefilter)
+                    {
+                        // Only calendar dates are compared and both ends are inclusive. For
+                        // example, with 1 to 31 March, a message from 31 March 23:59 is kept.
+                        if ((message.Date.Date < this.dtFrdate.Date) || (message.Date.Date > this.dtTodate.Date))
+                        {
+                            continue;
+                        }
+                    }
+                    // The cap is tested after the date filter, so only messages inside the date
+                    // range count toward the twenty. num grows only after a successful append, so
+                    // files that fail to load or append do not use up the cap.
+                    if (this.bln_max && (num >= 20))
+                    {
+                        break;
+                    }
+                    // Invoke blocks until the UI thread has updated the labels, so the display
+                    // shows the current message before it is appended.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lbldate.Text = message.Date.ToLongDateString();
+                        this.lblneme.Text = message.From.DisplayName + StringDecoder.GetString(-704579605) + message.From.Address + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = v.sfn + StringDecoder.GetString(-704579641) + message.Subject;
+                        if (this.pb.Value < this.pb.Maximum)
+                        {
+                            this.pb.Increment(1);
+                        }
+                    });
+                    // Any exception from loading or appending skips only this file, and the loop
+                    // goes on with the next one.
+                    this.ews_client.AppendMessage(t.Uri, message);
+                    num++;
+                }
+                catch (Exception)
+                {
+                }
+            }
+            if (tn.Nodes.Count > 0)
+            {
+                // blln_nodex is one shared field that FindCheckedNode only ever sets to true, so
+                // it has to be cleared before each search. Without the reset, a result from an
+                // earlier subtree would carry over.
+                this.blln_nodex = false;
+                this.FindCheckedNode(tn);
+                if (this.blln_nodex)
+                {
+                    foreach (System.Windows.Forms.TreeNode node in tn.Nodes)
+                    {
+                        // Children of a checked node are migrated under that node's folder t, so
+                        // the tree's nesting is kept below checked nodes.
+                        MigrateToExchangeFolder(t, node);
+                    }
+                }
+            }
+        }
+        else if (tn.Nodes.Count > 0)
+        {
+            this.blln_nodex = false;
+            this.FindCheckedNode(tn);
+            if (this.blln_nodex)
+            {
+                foreach (System.Windows.Forms.TreeNode node2 in tn.Nodes)
+                {
+                    // An unchecked node gets no mailbox folder here, so its checked descendants
+                    // land directly under pFolderInfo and one level of the tree is dropped.
+                    MigrateToExchangeFolder(pFolderInfo, node2);
+                }
+            }
+        }
+    }
+
+    private void MigrateToNewExchangeFolder(ExchangeFolderInfo pFolderInfo, TreeNode tn)
+    {
+        // The Exchange folder is created as soon as this method is entered, before tn.Checked is
+        // tested, so every node this method visits gets a folder of its own name under
+        // pFolderInfo, whether or not it is checked.
+        var v = new
+        {
+            t = this.ews_client.CreateFolder(pFolderInfo.Uri, tn.Name),
+            fn = tn
+        };
+
+
+
+        if (tn.Checked)
+        {
+            string[] strfileNames = Directory.GetFiles(v.fn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
+            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            {
+                this.pb.Maximum = strfileNames.Length;
+                this.pb.Value = 0;
+            }));
+            int num = 0;
+            foreach (string strFileName in strfileNames)
+            {
+                try
+                {
+                    MailMessage message = MailMessage.Load(strFileName);
+                    if (this.bln_todatefilter)
+                    {
+                        if ((message.Date.Date < this.dtFrdate.Date) || (message.Date.Date > this.dtTodate.Date))
+                        {
+                            continue;
+                        }
+                    }
+                    if (this.bln_max && (num >= 20))
+                    {
+                        break;
+                    }
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lbldate.Text = message.Date.ToLongDateString();
+                        this.lblneme.Text = message.From.DisplayName + StringDecoder.GetString(-704579605) + message.From.Address + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = v.fn.Name + StringDecoder.GetString(-704579641) + message.Subject;
+                        if (this.pb.Value < this.pb.Maximum)
+                        {
+                            this.pb.Increment(1);
+                        }
+                    });
+                    this.ews_client.AppendMessage(v.t.Uri, message);
+                    num++;
+
+
+                }
+                catch (Exception)
+                {
+                }
+            }
+            if (v.fn.Nodes.Count > 0)
+            {
+                this.blln_nodex = false;
+                this.FindCheckedNode(v.fn);
+                if (this.blln_nodex)
+                {
+                    foreach (System.Windows.Forms.TreeNode node in v.fn.Nodes)
+                    {
+                        MigrateToNewExchangeFolder(v.t, node);
+                    }
+                }
+            }
+        }
+        else if (v.fn.Nodes.Count > 0)
+        {
+            this.blln_nodex = false;
+            this.FindCheckedNode(v.fn);
+            if (this.blln_nodex)
+            {
+                foreach (System.Windows.Forms.TreeNode node2 in v.fn.Nodes)
+                {
+                    // Children of an unchecked node are created under pFolderInfo, beside the
+                    // unchecked node's own folder and not inside it.
+                    MigrateToNewExchangeFolder(pFolderInfo, node2);
+                }
+            }
+        }
+    }
+
+    private void ExportToPstFolder(FolderInfo foldermail, TreeNode tn)
+    {
+        // The PST subfolder is added before tn.Checked is tested, so every node this method visits
+        // gets a subfolder, whether or not it is checked.
+        var v = new
+        {
+            fn = foldermail.AddSubFolder(tn.Name),
+            tnn = tn
+        };
+
+
+        if (tn.Checked)
+        {
+            string[] strfileNames = Directory.GetFiles(v.tnn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
+            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            {
+                this.pb.Maximum = strfileNames.Length;
+                this.pb.Value = 0;
+            }));
+            int num = 0;
+            foreach (string strFileName in strfileNames)
+            {
+                try
+                {
+                    MailMessage message = MailMessage.Load(strFileName);
+                    if (this.bln_todatefilter)
+                    {
+                        if ((message.Date.Date < this.dtFrdate.Date) || (message.Date.Date > this.dtTodate.Date))
+                        {
+                            continue;
+                        }
+                    }
+                    if (this.bln_max && (num >= 20))
+                    {
+                        break;
+                    }
+                    // The MAPI conversion is done once and shared by the progress labels and
+                    // AddMessage.
+                    var vv = new
+                    {
+                        mm1 = MapiMessage.FromMailMessage(message)
+                    };
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lbldate.Text = vv.mm1.DeliveryTime.ToLongDateString();
+                        this.lblneme.Text = vv.mm1.SenderName + StringDecoder.GetString(-704579605) + vv.mm1.SenderEmailAddress + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = v.tnn.Name + StringDecoder.GetString(-704579641) + message.Subject;
+                        if (this.pb.Value < this.pb.Maximum)
+                        {
+                            this.pb.Increment(1);
+                        }
+                    });
+                    v.fn.AddMessage(vv.mm1);
+                    num++;
+                }
+                catch (Exception)
+                {
+                }
+            }
+            if (v.tnn.Nodes.Count > 0)
+            {
+                this.blln_nodex = false;
+                this.FindCheckedNode(v.tnn);
+                if (this.blln_nodex)
+                {
+                    foreach (System.Windows.Forms.TreeNode node in v.tnn.Nodes)
+                    {
+                        ExportToPstFolder(v.fn, node);
+                    }
+                }
+            }
+        }
+        else if (v.tnn.Nodes.Count > 0)
+        {
+            this.blln_nodex = false;
+            this.FindCheckedNode(v.tnn);
+            if (this.blln_nodex)
+            {
+                foreach (System.Windows.Forms.TreeNode node2 in v.tnn.Nodes)
+                {
+                    ExportToPstFolder(foldermail, node2);
+                }
+            }
+        }
+    }
+
+    private void btn_Add_Click(object sender, EventArgs e)
+    {
+        // Aborting the worker does not undo anything: messages already appended or added to the
+        // data file stay there.
+        this.th.Abort();
+        MessageBox.Show(StringDecoder.GetString(-704580241), StringDecoder.GetString(-704586189), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        this.Close();
+    }
+
+    private void btn_Add_MouseEnter(object sender, EventArgs e)
+    {
+        this.btn_Add.BackColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
+        this.btn_Add.ForeColor = System.Drawing.Color.White;
+    }
+
+    private void btn_Add_MouseLeave(object sender, EventArgs e)
+    {
+        this.btn_Add.BackColor = System.Drawing.Color.White;
+        this.btn_Add.ForeColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
+    }
+
+    /// <summary>
+    /// Sets blln_nodex when tn or any descendant is checked. It stops descending at a checked node
+    /// and never sets the flag back to false. Called on a checked node, it always yields true.
+    /// </summary>
+    private void FindCheckedNode(TreeNode tn)
+    {
+        if (tn.Checked)
+        {
+            this.blln_nodex = true;
+        }
+        else if (tn.Nodes.Count > 0)
+        {
+            foreach (System.Windows.Forms.TreeNode node in tn.Nodes)
+            {
+                FindCheckedNode(node);
+            }
+        }
+    }
+
+    private void InitializeComponent()
+    {
+        ComponentResourceManager manager = new ComponentResourceManager(typeof(ExportForm));
+        this.lbldate = new Label();
+        this.lblSubject = new Label();
+        this.lblneme = new Label();
+        this.pictureBox1 = new PictureBox();
+        this.btn_Add = new Button();
+        this.lblStatus = new Label();
+        this.pb = new ProgressBar();
+        ((ISupportInitialize)this.pictureBox1).BeginInit();
+        base.SuspendLayout();
+        this.lbldate.AutoSize = true;
+        this.lbldate.Location = new Point(0x7e, 0x3f);
+        this.lbldate.Name = StringDecoder.GetString(-704593501);
+        this.lbldate.Size = new System.Drawing.Size(0x38, 13);
+        this.lbldate.TabIndex = 0x21;
+        this.lbldate.Text = StringDecoder.GetString(-704593517);
+        this.lblSubject.AutoEllipsis = true;
+        this.lblSubject.Font = new Font(StringDecoder.GetString(-704588220), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.lblSubject.Location = new Point(0x7e, 0x7d);
+        this.lblSubject.Name = StringDecoder.GetString(-704593488);
+        this.lblSubject.Size = new System.Drawing.Size(410, 0x23);
+        this.lblSubject.TabIndex = 0x20;
+        this.lblSubject.Text = StringDecoder.GetString(-704589391);
+        this.lblneme.AutoSize = true;
+        this.lblneme.Location = new Point(0x7e, 0x5d);
+        this.lblneme.Name = StringDecoder.GetString(-704593454);
+        this.lblneme.Size = new System.Drawing.Size(50, 13);
+        this.lblneme.TabIndex = 0x1f;
+        this.lblneme.Text = StringDecoder.GetString(-704593470);
+        this.pictureBox1.Image = ImageResources.GetImage083();
+        this.pictureBox1.Location = new Point(0x11, 0x3a);
+        this.pictureBox1.Name = StringDecoder.GetString(-704588182);
+        this.pictureBox1.Size = new System.Drawing.Size(0x51, 0x52);
+        this.pictureBox1.TabIndex = 30;
+        this.pictureBox1.TabStop = false;
+        this.btn_Add.BackColor = Color.White;
+        this.btn_Add.FlatStyle = FlatStyle.Flat;
+        this.btn_Add.Font = new Font(StringDecoder.GetString(-704588220), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.btn_Add.ForeColor = Color.FromArgb(0x43, 130, 0xc5);
+        this.btn_Add.Location = new Point(0xe3, 0xcc);
+        this.btn_Add.Name = StringDecoder.GetString(-704580282);
+        this.btn_Add.Size = new System.Drawing.Size(0x69, 0x1f);
+        this.btn_Add.TabIndex = 0x1d;
+        this.btn_Add.Text = StringDecoder.GetString(-704580171);
+        this.btn_Add.UseVisualStyleBackColor = false;
+        this.btn_Add.Click += new EventHandler(btn_Add_Click);
+        this.btn_Add.MouseEnter += new EventHandler(btn_Add_MouseEnter);
+        this.btn_Add.MouseLeave += new EventHandler(btn_Add_MouseLeave);
+        this.lblStatus.AutoSize = true;
+        this.lblStatus.Font = new Font(StringDecoder.GetString(-704580167), 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.lblStatus.Location = new Point(0x12, 13);
+        this.lblStatus.Name = StringDecoder.GetString(-704580177);
+        this.lblStatus.Size = new System.Drawing.Size(0x4e, 0x12);
+        this.lblStatus.TabIndex = 28;
+        this.lblStatus.Text = StringDecoder.GetString(-704580197);
+        this.pb.Location = new Point(15, 0xa7);
+        this.pb.Name = StringDecoder.GetString(-704580106);
+        this.pb.Size = new System.Drawing.Size(0x209, 0x17);
+        this.pb.TabIndex = 27;
+        this.AutoScaleDimensions = new SizeF(6f, 13f);
+        this.AutoScaleMode = AutoScaleMode.Font;
+        this.ClientSize = new Size(0x227, 0xf6);
+        base.Controls.Add(this.lbldate);
+        base.Controls.Add(this.lblSubject);
+        base.Controls.Add(this.lblneme);
+        base.Controls.Add(this.pictureBox1);
+        base.Controls.Add(this.btn_Add);
+        base.Controls.Add(this.lblStatus);
+        base.Controls.Add(this.pb);
+        base.Icon = (Icon)manager.GetObject(StringDecoder.GetString(-704588643));
+        base.MaximizeBox = false;
+        base.MaximumSize = new System.Drawing.Size(0x237, 0x11d);
+        base.MinimizeBox = false;
+        base.MinimumSize = new System.Drawing.Size(0x237, 0x11d);
+        base.Name = StringDecoder.GetString(-704580114);
+        base.StartPosition = FormStartPosition.CenterScreen;
+        this.Text = StringDecoder.GetString(-704580133);
+        base.Load += new EventHandler(ExportForm_Load);
+        ((ISupportInitialize)this.pictureBox1).EndInit();
+        base.ResumeLayout(false);
+        base.PerformLayout();
+    }
+
+    private void ShowPstStatus()
+    {
+        this.lblStatus.Text = StringDecoder.GetString(-704581070) + this.strpath_subject + StringDecoder.GetString(-704581078);
+        this.pb.Value = 0;
+    }
+
+    private void ShowExchangeStatus()
+    {
+        this.lblStatus.Text = StringDecoder.GetString(-704581070) + this.strpath_subject + StringDecoder.GetString(-704581078);
+        this.pb.Value = 0;
+    }
+
+    private void ExportCompleted()
+    {
+        this.lblStatus.Text = StringDecoder.GetString(-704581101);
+        base.DialogResult = DialogResult.OK;
+        this.Close();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (this.components != null))
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private IEWSClient ews_client;
+    public bool loginFailed = false;
+    private bool blln_nodex = false;
+    private bool bln_max;
+    private bool bln_todatefilter;
+    private bool bln_folderYear;
+    private DateTime dtFrdate;
+    private DateTime dtTodate;
+    private char[] invalidSubjectCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
+    private char[] digitCharacters = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
+    private LoginDialog loginDialog = new LoginDialog();
+
+    private string foldername_if_no_yearwise;
+    private string strSelectedPath;
+    private string strpath_subject;
+    private Thread th;
+    private TreeView tv;
+    private Label lbldate;
+    private Label lblSubject;
+    private Label lblneme;
+    private PictureBox pictureBox1;
+    private Button btn_Add;
+    private Label lblStatus;
+    private ProgressBar pb;
+    private IContainer components = null;
+}

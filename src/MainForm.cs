@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+using Aspose.Email.Outlook;
+using Aspose.Email.Mail;
+
+using TreeksLicensingLibrary2.EasyIntegration;
+
+public sealed partial class MainForm : Form
+{
+    #region Fields
+
+    /// <summary>
+    /// The app thread
+    /// </summary>
+    private Thread appThread;
+
+    /// <summary>
+    /// The new thread
+    /// </summary>
+    private Thread newThread;
+
+    private string destinationFolderPath;
+
+    /// <summary>
+    /// The mapi message list
+    /// </summary>
+    private List<MapiMessage> MapiMessageList = new List<MapiMessage>();
+
+    /// <summary>
+    /// The attachment list
+    /// </summary>
+    private List<Attachment> AttachmentList = new List<Attachment>();
+
+    /// <summary>
+    /// The mail count
+    /// </summary>
+    private int MailCount = 0;
+
+    /// <summary>
+    /// The paid version
+    /// </summary>
+    private bool PaidVersionflag = true;
+
+    /// <summary>
+    /// The invalid phone c_hars
+    /// </summary>
+    private char[] InvalidPhoneChars = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
+
+    /// <summary>
+    /// The invalid part of file name
+    /// </summary>
+    private char[] InvalidPartOfFileName = { '\\', '/', ':', '*', '?', '\"', '<', '>', '|', '[', ']', '^', '`', '~' };
+
+    /// <summary>
+    /// Created in the constructor after the controls exist, and stays null until then.
+    /// </summary>
+    private TreeNode treeNodeRoot;
+
+    /// <summary>
+    /// Built with the field initialisers, so the licence state is ready before the constructor
+    /// checks it.
+    /// </summary>
+    private TLLInterface clientInterface = new TLLInterface(ImageResources.GetBinaryResource(), StringDecoder.GetString(-704588240));
+
+    /// <summary>
+    /// Container of component
+    /// </summary>
+    private System.ComponentModel.IContainer components = null; 
+
+    #endregion Fields
+
+    #region Controls
+
+    private MenuStrip mainMenuStrip;
+    private ToolStripMenuItem fileMenuItem;
+    private ToolStripMenuItem exitMenuItem;
+    private FileSystemWatcher fileSystemWatcher;
+    private ToolStrip mainToolStrip;
+    private ToolStripButton addFolderButton;
+    private ToolStripButton migrateButton;
+    private ToolStripButton buyNowButton;
+    private ToolStripButton activateButton;
+    private ImageList folderImageList;
+    private ImageList mailImageList;
+    private ContextMenuStrip folderContextMenu;
+    private ToolStripMenuItem folderMenuItem1;
+    private ToolStripMenuItem folderMenuItem2;
+    private ToolStripMenuItem folderMenuItem3;
+    private ToolStripMenuItem folderMenuItem4;
+    private ContextMenuStrip mailContextMenu;
+    private ToolStripMenuItem mailMenuItem;
+    private SaveFileDialog saveFileDialog;
+    private NotifyIcon notifyIcon;
+    private ContextMenuStrip trayContextMenu;
+    private ToolStripMenuItem trayMenuItem1;
+    private ToolStripMenuItem trayMenuItem2;
+    private ToolStripMenuItem trayMenuItem3;
+    private ToolStripMenuItem trayMenuItem4;
+    private SplitContainer mainSplitContainer;
+    private Panel panelMailReder;
+    private Label lblHeader1;
+    private Label lblHeader2;
+    private Label lblHeader3;
+    private Label lblHeader4;
+    private TreeView folderTreeView;
+    private SplitContainer mailSplitContainer;
+    private ListView mailListView;
+    private ColumnHeader columnHeader1;
+    private ColumnHeader columnHeader2;
+    private ColumnHeader columnHeader3;
+    private ColumnHeader columnHeader4;
+    private ColumnHeader columnHeader5;
+    private TabControl tabMainControl;
+    private TabPage messageTabPage;
+    private WebBrowser messageBrowser;
+    private TabPage attachmentTabPage;
+    private Panel headerPanel;
+    private Label lblMigrationFrom;
+    private Label headerLabel1;
+    private Label headerLabel2;
+    private Label headerLabel3;
+    private PictureBox logoPictureBox;
+    private LinkLabel websiteLinkLabel;
+    private ToolStripSeparator toolStripSeparator1;
+    private ListView attachmentListView;
+    private ImageList imageList1;
+    private ImageList imageList2;
+    private ImageList imageList3;
+    private ToolStripButton toolStripButton1;
+    private ToolStripSeparator toolStripSeparator2;
+    private FolderBrowserDialog folderBrowserDialog;
+    private ToolStripMenuItem menuItem1;
+    private ToolStripMenuItem menuItem2;
+    private ToolStripMenuItem menuItem3;
+    private ToolStripMenuItem menuItem4;
+    private ToolStripMenuItem menuItem5;
+    private ToolStripMenuItem menuItem6;
+    private ToolStripMenuItem menuItem7;
+    private ToolStripMenuItem menuItem8;
+    private CheckBox optionCheckBox;
+    private Panel bottomPanel;
+    private Label bottomLabel;
+    private ToolStripMenuItem menuItem9;
+    private ToolStripMenuItem menuItem10;
+    private ToolStripMenuItem menuItem11;
+    private SplitContainer contentSplitContainer;
+    private ToolStripSeparator toolStripSeparator3;
+    private ToolStripButton toolStripButton2;
+    private StatusStrip statusStrip;
+    private ToolStripStatusLabel statusLabel1;
+    private ToolStripStatusLabel statusLabel2;
+    private ToolStripProgressBar progressBar;
+    private ToolStripStatusLabel statusLabel3;
+
+    #endregion Controls
+
+    #region Constructor
+
+    /// <summary>
+    /// Main Form Constructor
+    /// </summary>
+    public MainForm()
+    {
+        InitializeComponent();
+
+        // A missing licence counts as the free edition. MyLicense is checked for null before
+        // IsDemo is read.
+        if (clientInterface.MyLicense == null || clientInterface.MyLicense.IsDemo)
+        {
+            buyNowButton.Visible = true;
+            activateButton.Visible = true;
+            // The title text is decoded at runtime and differs between the free and licensed
+            // editions.
+            this.Text = StringDecoder.GetString(-704589700);
+        }
+        else
+        {
+            buyNowButton.Visible = false;
+            activateButton.Visible = false;
+            // PaidVersionflag starts true and is cleared only here, so it stays true for a missing
+            // or demo licence.
+            PaidVersionflag = false;
+            this.Text = StringDecoder.GetString(-704589638);
+        }
+
+        // Replaces the field's initial list with a fresh empty one.
+        MapiMessageList = new List<MapiMessage>();
+
+        Aspose.Email.License license = new Aspose.Email.License();
+        // The Aspose licence is applied in the constructor, before this form does any message
+        // work. Its source string is decoded at runtime.
+        license.SetLicense(StringDecoder.GetString(-704589600));
+
+        // These layout values are set after InitializeComponent, so they override the designer's
+        // positions and sizes.
+        lblMigrationFrom.Location = new System.Drawing.Point(350, 16);
+
+        this.tabMainControl.Location = new System.Drawing.Point(0, 110);
+        this.tabMainControl.Height = 535;
+        this.panelMailReder.Size = new System.Drawing.Size(450, 120);
+
+        // The root node is labelled with the machine name and uses image index 0 both selected and
+        // unselected.
+        treeNodeRoot = new TreeNode(Environment.MachineName, 0, 0);
+    }
+
+    #endregion Constructor
+
+    #region Dispose Method
+
+    /// <summary>
+    /// Dispose Form Components
+    /// </summary>
+    /// <param name="disposing">bool Value</param>
+    protected override void Dispose(bool disposing)
+    {
+        // Designer components are freed only on explicit disposal, not on the finalizer path.
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #endregion Dispose Method
+}

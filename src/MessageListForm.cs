@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using Aspose.Email.Outlook;
+
+public sealed partial class MessageListForm : Form
+{
+    List<MapiMessage> MapiMessageList = null;
+
+    bool State = false;
+
+    Button btnSave;
+
+    Button btnCancel;
+
+    GroupBox grpDestination;
+
+    PictureBox picBrowse;
+
+    TextBox txtPath;
+
+    Label lblPath;
+
+    GroupBox grpFormat;
+
+    FolderBrowserDialog OpenFolder;
+
+    RadioButton radioFormat1;
+
+    RadioButton radioFormat2;
+
+    private IContainer components = null;
+
+    /// <summary>
+    /// Browse to Message Format Form Constructor
+    /// </summary>
+    /// <param name="mailList">List MapiMessage</param>
+    /// <param name="Mode">bool Mode</param>
+    public MessageListForm(List<MapiMessage> mailList, bool Mode)
+    {
+        InitializeComponent();
+
+        // The caller's list is kept by reference, not copied, so later changes to it show here. A
+        // null list is stored as given.
+        MapiMessageList = mailList;
+        // State replaces its false default with the caller's mode.
+        State = Mode;
+    }
+
+    /// <summary>
+    /// Dispose Form Components
+    /// </summary>
+    /// <param name="disposing">bool Value</param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+}
