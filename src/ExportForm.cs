@@ -657,7 +657,7 @@ public sealed class ExportForm : Form
     private DateTime dtTodate;
     private char[] invalidSubjectCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
     private char[] digitCharacters = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
-    private LoginDialog loginDialog = new LoginDialog();
+    private LoginForm loginDialog = new LoginForm(false);
 
     private string foldername_if_no_yearwise;
     private string strSelectedPath;

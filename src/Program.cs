@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Aspose.Email.Outlook;
+using BralaRex;
 
 
 	internal static class Program
@@ -32,7 +33,7 @@ using Aspose.Email.Outlook;
 			{
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
-				Application.Run(new l());
+				Application.Run(new MainForm());
 			}
 		}
 	}
