@@ -211,6 +211,120 @@ public sealed partial class MainForm : Form
 
     #endregion Constructor
 
+    #region Event Handlers
+
+    private void addFolderButton_Click(object sender, EventArgs e)
+    {
+        if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+        {
+            LoadFolderTree(folderBrowserDialog.SelectedPath);
+        }
+    }
+
+    /// <summary>
+    /// Shows the machine node, the chosen folder under it and its subfolders at every level: the
+    /// shape ExportForm reads (Name = folder name, Tag = full path).
+    /// </summary>
+    private void LoadFolderTree(string path)
+    {
+        treeNodeRoot.Nodes.Clear();
+        treeNodeRoot.Nodes.Add(CreateFolderNode(new DirectoryInfo(path)));
+        folderTreeView.Nodes.Clear();
+        folderTreeView.Nodes.Add(treeNodeRoot);
+        folderTreeView.ExpandAll();
+    }
+
+    private TreeNode CreateFolderNode(DirectoryInfo folder)
+    {
+        TreeNode node = new TreeNode(folder.Name) { Name = folder.Name, Tag = folder.FullName };
+        foreach (DirectoryInfo subFolder in folder.GetDirectories())
+        {
+            node.Nodes.Add(CreateFolderNode(subFolder));
+        }
+        return node;
+    }
+
+    private void folderTreeView_AfterSelect(object sender, TreeViewEventArgs e)
+    {
+        MapiMessageList.Clear();
+        mailListView.Items.Clear();
+        // The machine node has no folder of its own.
+        if (e.Node.Tag != null)
+        {
+            foreach (string fileName in Directory.GetFiles(e.Node.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly))
+            {
+                MapiMessage message = MapiMessage.FromFile(fileName);
+                MapiMessageList.Add(message);
+                mailListView.Items.Add(new ListViewItem(new[] { message.SenderName, message.Subject, message.DeliveryTime.ToString() }));
+            }
+        }
+        MailCount = MapiMessageList.Count;
+        statusLabel1.Text = "Messages: " + MailCount;
+    }
+
+    private void mailListView_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (mailListView.SelectedIndices.Count == 0)
+        {
+            return;
+        }
+        MapiMessage message = MapiMessageList[mailListView.SelectedIndices[0]];
+        lblHeader1.Text = "From: " + message.SenderName;
+        lblHeader2.Text = "To: " + message.DisplayTo;
+        lblHeader3.Text = "Subject: " + message.Subject;
+        lblHeader4.Text = "Date: " + message.DeliveryTime;
+        messageBrowser.DocumentText = message.BodyHtml;
+        MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(message.MessageClass).Interpret(message);
+        AttachmentList = mailMessage.Attachments;
+        attachmentListView.Items.Clear();
+        foreach (Attachment attachment in AttachmentList)
+        {
+            attachmentListView.Items.Add(attachment.Name);
+        }
+    }
+
+    private void migrateButton_Click(object sender, EventArgs e)
+    {
+        new ExchangeExportForm(folderTreeView, optionCheckBox.Checked).ShowDialog(this);
+    }
+
+    private void exitMenuItem_Click(object sender, EventArgs e)
+    {
+        Close();
+    }
+
+    private void buyNowButton_Click(object sender, EventArgs e)
+    {
+        if (new ActivationPromptForm().ShowDialog(this) == DialogResult.OK)
+        {
+            ActivateKey();
+        }
+    }
+
+    private void activateButton_Click(object sender, EventArgs e)
+    {
+        ActivateKey();
+    }
+
+    /// <summary>
+    /// A key given in KeyEntryForm goes to the licensing library; a refused key is told to the user.
+    /// </summary>
+    private void ActivateKey()
+    {
+        KeyEntryForm keyEntryForm = new KeyEntryForm();
+        if (keyEntryForm.ShowDialog(this) == DialogResult.OK && !clientInterface.ActivateKey(keyEntryForm.keyTextBox.Text))
+        {
+            MessageBox.Show("The licence key was not accepted.", "Activate", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+
+    private void menuItem2_Click(object sender, EventArgs e)
+    {
+        new AboutForm().ShowDialog(this);
+    }
+
+    #endregion Event Handlers
+
     #region Dispose Method
 
     /// <summary>
