@@ -145,6 +145,49 @@ public sealed partial class ExchangeExportForm : Form
 
     #endregion Constructor
 
+    #region Methods
+
+    /// <summary>
+    /// Shows the main window's folders, with their names, paths and checks, for the export to read.
+    /// </summary>
+    private void InIEWS(TreeView Tree)
+    {
+        foreach (TreeNode node in Tree.Nodes)
+        {
+            folderTree.Nodes.Add((TreeNode)node.Clone());
+        }
+        folderTree.ExpandAll();
+    }
+
+    private void btnBrowse_Click(object sender, System.EventArgs e)
+    {
+        if (browseFolderDlg.ShowDialog() == DialogResult.OK)
+        {
+            txtDestination.Text = browseFolderDlg.SelectedPath;
+        }
+    }
+
+    private void btnExport_Click(object sender, System.EventArgs e)
+    {
+        // The free edition exports at most twenty messages a folder.
+        bool maxLimit = clientInterface.MyLicense == null || clientInterface.MyLicense.IsDemo;
+        if (rbFormat1.Checked)
+        {
+            new ExportForm(folderTree, txtDestination.Text, StringDecoder.GetString(-704590418), maxLimit).ShowDialog(this);
+            return;
+        }
+        LoginForm loginForm = new LoginForm(false);
+        if (loginForm.ShowDialog(this) != DialogResult.OK)
+        {
+            return;
+        }
+        ExportForm exportForm = new ExportForm(loginForm.GetEwsClient(), folderTree, chkFolderStructure.Checked, chkFilter1.Checked ? txtFilter1.Text : string.Empty, loginForm.GetUserName(), chkFilter2.Checked, dtpFrom.Value, dtpTo.Value, maxLimit);
+        exportForm.ShowDialog(this);
+        MessageBox.Show(exportForm.loginFailed ? "The mailbox could not be reached: sign in again." : "The export has finished.", "Migrate");
+    }
+
+    #endregion Methods
+
     #region Dispose Method
 
     /// <summary>
