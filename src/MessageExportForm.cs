@@ -54,8 +54,6 @@ public partial class MessageExportForm : Form
         this.format = format;
         this.iewsc.UseSlashAsFolderSeparator = true;
         this.better = this.iewsc.CreateFolder(this.iewsc.MailboxInfo.RootUri, "IMAP_Backup " + DateTime.UtcNow.ToLongTimeString().Replace(':', '-').Replace('/', '-'));
-        this.t = new Thread(new ThreadStart(this.StartAction));
-        this.t.Start();
     }
 
     private void WhatsInTheHeader(object varObject, EventArgs e)
@@ -251,15 +249,32 @@ public partial class MessageExportForm : Form
         base.Close();
     }
 
+    private void ShowCopiedMessage(MapiMessage message)
+    {
+        this.labelFrnFrom.Text = "From : " + message.SenderName;
+        this.labelFrnSubject.Text = "Subject : " + message.Subject;
+        this.progressBar1.Increment(1);
+    }
+
     private sealed partial class PstExportContext
     {
         public MapiMessage Message;
         public MessageExportForm owner;
+
+        public void ShowBodyInThePst()
+        {
+            this.owner.ShowCopiedMessage(this.Message);
+        }
     }
 
     private sealed partial class ExchangeExportContext
     {
         public MapiMessage Message;
         public MessageExportForm owner;
+
+        public void ShowSubjectInThePst()
+        {
+            this.owner.ShowCopiedMessage(this.Message);
+        }
     }
 }

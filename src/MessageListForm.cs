@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -46,6 +47,33 @@ public sealed partial class MessageListForm : Form
         MapiMessageList = mailList;
         // State replaces its false default with the caller's mode.
         State = Mode;
+    }
+
+    private void picBrowse_Click(object sender, EventArgs e)
+    {
+        if (OpenFolder.ShowDialog() == DialogResult.OK)
+        {
+            txtPath.Text = OpenFolder.SelectedPath;
+        }
+    }
+
+    private void btnSave_Click(object sender, EventArgs e)
+    {
+        if (radioFormat1.Checked)
+        {
+            new MessageExportForm(MapiMessageList, txtPath.Text, "PST").ShowDialog(this);
+            return;
+        }
+        LoginForm loginForm = new LoginForm(false);
+        if (loginForm.ShowDialog(this) == DialogResult.OK)
+        {
+            new MessageExportForm(loginForm.GetEwsClient(), MapiMessageList, "Exchange").ShowDialog(this);
+        }
+    }
+
+    private void btnCancel_Click(object sender, EventArgs e)
+    {
+        Close();
     }
 
     /// <summary>
