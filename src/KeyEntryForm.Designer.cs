@@ -1,0 +1,84 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class KeyEntryForm
+{
+    private void InitializeComponent()
+    {
+        this.titleLabel = new Label();
+        this.keyGroup = new GroupBox();
+        this.keyLabel = new Label();
+        this.keyTextBox = new TextBox();
+        this.infoGroup = new GroupBox();
+        this.infoLabel = new Label();
+        this.okButton = new Button();
+        this.cancelButton = new Button();
+        this.keyGroup.SuspendLayout();
+        this.infoGroup.SuspendLayout();
+        base.SuspendLayout();
+        this.titleLabel.AutoSize = true;
+        this.titleLabel.Font = new Font(this.Font.FontFamily, 12f, FontStyle.Bold);
+        this.titleLabel.Location = new Point(12, 12);
+        this.titleLabel.Name = "titleLabel";
+        this.titleLabel.Text = "Activate";
+        this.keyGroup.Controls.Add(this.keyLabel);
+        this.keyGroup.Controls.Add(this.keyTextBox);
+        this.keyGroup.Location = new Point(12, 40);
+        this.keyGroup.Name = "keyGroup";
+        this.keyGroup.Size = new Size(400, 55);
+        this.keyGroup.TabIndex = 0;
+        this.keyGroup.TabStop = false;
+        this.keyLabel.AutoSize = true;
+        this.keyLabel.Location = new Point(10, 24);
+        this.keyLabel.Name = "keyLabel";
+        this.keyLabel.Text = "Licence key";
+        this.keyTextBox.Location = new Point(90, 20);
+        this.keyTextBox.Name = "keyTextBox";
+        this.keyTextBox.Size = new Size(295, 20);
+        this.keyTextBox.TabIndex = 0;
+        this.infoGroup.Controls.Add(this.infoLabel);
+        this.infoGroup.Location = new Point(12, 100);
+        this.infoGroup.Name = "infoGroup";
+        this.infoGroup.Size = new Size(400, 50);
+        this.infoGroup.TabIndex = 1;
+        this.infoGroup.TabStop = false;
+        this.infoLabel.AutoSize = true;
+        this.infoLabel.Location = new Point(10, 22);
+        this.infoLabel.Name = "infoLabel";
+        this.infoLabel.Text = "Enter the licence key you received with your purchase.";
+        this.okButton.DialogResult = DialogResult.OK;
+        this.okButton.Location = new Point(226, 160);
+        this.okButton.Name = "okButton";
+        this.okButton.Size = new Size(90, 28);
+        this.okButton.TabIndex = 2;
+        this.okButton.Text = "OK";
+        this.cancelButton.DialogResult = DialogResult.Cancel;
+        this.cancelButton.Location = new Point(322, 160);
+        this.cancelButton.Name = "cancelButton";
+        this.cancelButton.Size = new Size(90, 28);
+        this.cancelButton.TabIndex = 3;
+        this.cancelButton.Text = "Cancel";
+        base.AcceptButton = this.okButton;
+        base.CancelButton = this.cancelButton;
+        base.AutoScaleDimensions = new SizeF(6f, 13f);
+        base.AutoScaleMode = AutoScaleMode.Font;
+        base.ClientSize = new Size(424, 200);
+        base.Controls.Add(this.titleLabel);
+        base.Controls.Add(this.keyGroup);
+        base.Controls.Add(this.infoGroup);
+        base.Controls.Add(this.okButton);
+        base.Controls.Add(this.cancelButton);
+        base.FormBorderStyle = FormBorderStyle.FixedDialog;
+        base.MaximizeBox = false;
+        base.MinimizeBox = false;
+        base.Name = "KeyEntryForm";
+        base.StartPosition = FormStartPosition.CenterParent;
+        this.Text = "Activate";
+        this.keyGroup.ResumeLayout(false);
+        this.keyGroup.PerformLayout();
+        this.infoGroup.ResumeLayout(false);
+        this.infoGroup.PerformLayout();
+        base.ResumeLayout(false);
+        base.PerformLayout();
+    }
+}
