@@ -90,17 +90,6 @@ internal sealed class Ui : IDisposable
         }
     }
 
-    /// <summary>Lets queued work of other threads and timers run for a while.</summary>
-    internal static void Pump(Func<bool> done)
-    {
-        DateTime end = DateTime.Now.AddSeconds(30);
-        while (!done() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
-        }
-    }
-
     public void Dispose()
     {
         timer.Dispose();
