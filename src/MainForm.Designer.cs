@@ -13,7 +13,6 @@ public sealed partial class MainForm
         this.mainToolStrip = new ToolStrip();
         this.addFolderButton = new ToolStripButton();
         this.migrateButton = new ToolStripButton();
-        this.toolStripSeparator1 = new ToolStripSeparator();
         this.buyNowButton = new ToolStripButton();
         this.activateButton = new ToolStripButton();
         this.headerPanel = new Panel();
@@ -73,7 +72,7 @@ public sealed partial class MainForm
         this.menuItem2.Name = "menuItem2";
         this.menuItem2.Text = "&About";
         this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
-        this.mainToolStrip.Items.AddRange(new ToolStripItem[] { this.addFolderButton, this.migrateButton, this.toolStripSeparator1, this.buyNowButton, this.activateButton });
+        this.mainToolStrip.Items.AddRange(new ToolStripItem[] { this.addFolderButton, this.migrateButton, this.buyNowButton, this.activateButton });
         this.mainToolStrip.Location = new Point(0, 24);
         this.mainToolStrip.Name = "mainToolStrip";
         this.mainToolStrip.Size = new Size(1000, 25);
@@ -84,7 +83,6 @@ public sealed partial class MainForm
         this.migrateButton.Name = "migrateButton";
         this.migrateButton.Text = "Migrate";
         this.migrateButton.Click += new System.EventHandler(this.migrateButton_Click);
-        this.toolStripSeparator1.Name = "toolStripSeparator1";
         this.buyNowButton.Name = "buyNowButton";
         this.buyNowButton.Text = "Buy Now";
         this.buyNowButton.Click += new System.EventHandler(this.buyNowButton_Click);
