@@ -88,7 +88,10 @@ namespace Aspose.Email.Mail
         internal void Save(string path)
         {
             MimeMessage mime = new MimeMessage();
-            mime.From.Add(new MailboxAddress(From.DisplayName, From.Address));
+            if (From != null)
+            {
+                mime.From.Add(new MailboxAddress(From.DisplayName, From.Address));
+            }
             mime.To.AddRange(To.Select(a => new MailboxAddress(a.DisplayName, a.Address)));
             mime.Cc.AddRange(CC.Select(a => new MailboxAddress(a.DisplayName, a.Address)));
             mime.Bcc.AddRange(Bcc.Select(a => new MailboxAddress(a.DisplayName, a.Address)));
@@ -212,8 +215,8 @@ namespace Aspose.Email.Outlook
             MapiMessage message = new MapiMessage
             {
                 DeliveryTime = mail.Date,
-                SenderName = mail.From.DisplayName,
-                SenderEmailAddress = mail.From.Address,
+                SenderName = mail.From?.DisplayName,
+                SenderEmailAddress = mail.From?.Address,
                 Subject = mail.Subject,
                 bodyHtml = mail.HtmlBody,
                 BodyText = mail.TextBody,
@@ -237,7 +240,7 @@ namespace Aspose.Email.Outlook
         }
     }
 
-    /// <summary>Gives a MAPI message as a mail message: inline parts with a content id become linked resources.</summary>
+    /// <summary>Gives a MAPI message as a mail message: inline parts with a content id become linked resources; no sender address, no From.</summary>
     public sealed class MailMessageInterpretor
     {
         public MailMessage Interpret(MapiMessage message)
@@ -245,7 +248,7 @@ namespace Aspose.Email.Outlook
             MailMessage mail = new MailMessage
             {
                 Date = message.DeliveryTime,
-                From = new MailAddress(message.SenderName, message.SenderEmailAddress),
+                From = string.IsNullOrEmpty(message.SenderEmailAddress) ? null : new MailAddress(message.SenderName, message.SenderEmailAddress),
                 Subject = message.Subject,
                 HtmlBody = message.BodyHtml,
                 TextBody = message.BodyText,

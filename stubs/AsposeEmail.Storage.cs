@@ -154,9 +154,15 @@ namespace Aspose.Email.Exchange
             return folder != null;
         }
 
+        /// <summary>Makes a folder; as on Exchange, a folder of that name under the parent already there is refused.</summary>
         public ExchangeFolderInfo CreateFolder(string parentUri, string name)
         {
-            return new ExchangeFolderInfo { Uri = Directory.CreateDirectory(Path.Combine(Resolve(parentUri), name)).FullName };
+            string directory = Path.Combine(Resolve(parentUri), name);
+            if (Directory.Exists(directory))
+            {
+                throw new InvalidOperationException("A folder named " + name + " already exists.");
+            }
+            return new ExchangeFolderInfo { Uri = Directory.CreateDirectory(directory).FullName };
         }
 
         public void AppendMessage(string uri, MailMessage message)
