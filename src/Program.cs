@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Aspose.Email.Outlook;
 using BralaRex;
@@ -15,7 +16,7 @@ using BralaRex;
 			bool hasArgs = args != null && args.Length != 0;
 			if (hasArgs)
 			{
-				bool hasFile = args.Length != 0;
+				bool hasFile = File.Exists(args[0]);
 				if (hasFile)
 				{
 					Application.EnableVisualStyles();
