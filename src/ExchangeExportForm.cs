@@ -182,8 +182,10 @@ public sealed partial class ExchangeExportForm : Form
             return;
         }
         ExportForm exportForm = new ExportForm(loginForm.GetEwsClient(), folderTree, chkFolderStructure.Checked, chkFilter1.Checked ? txtFilter1.Text : string.Empty, loginForm.GetUserName(), chkFilter2.Checked, dtpFrom.Value, dtpTo.Value, maxLimit);
-        exportForm.ShowDialog(this);
-        MessageBox.Show(exportForm.loginFailed ? "The mailbox could not be reached: sign in again." : "The export has finished.", "Migrate");
+        if (exportForm.ShowDialog(this) == DialogResult.OK)
+        {
+            MessageBox.Show(exportForm.loginFailed ? "The mailbox could not be reached: sign in again." : "The export has finished.", "Migrate");
+        }
     }
 
     #endregion Methods

@@ -51,28 +51,49 @@ public sealed class ExportForm : Form
         th.Start();
     }
 
+    private void ExportForm_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        // Closing the window stops the export, as Cancel does, so the worker never updates a
+        // closed window.
+        this.th.Abort();
+    }
+
     private void RunExport()
     {
         // strpath_subject alone picks the target: the data-file branch uses strSelectedPath, and
         // the other branch uses ews_client.
         if (strpath_subject == StringDecoder.GetString(-704590418))
         {
-            if (!Directory.Exists(strSelectedPath + StringDecoder.GetString(-704579633)))
+            try
             {
-                Directory.CreateDirectory(strSelectedPath + StringDecoder.GetString(-704579633));
-            }
-            this.Invoke((MethodInvoker)new MethodInvoker(ShowPstStatus));
-            // The file name holds the current time with ':' and '/' replaced by '-'. Those
-            // characters are not allowed in Windows file names.
-            using (PersonalStorage storage = PersonalStorage.Create(strSelectedPath + StringDecoder.GetString(-704580551) + System.DateTime.Now.ToLongTimeString().Replace(':', '-').Replace('/', '-') + StringDecoder.GetString(-704580579), FileFormatVersion.Unicode))
-            {
-                FolderInfo info = storage.RootFolder.AddSubFolder(StringDecoder.GetString(-704580606));
-                // Top-level folders are the children of the first child of the tree's first node.
-                // The two upper levels are containers only and are not exported.
-                foreach (TreeNode node in this.tv.Nodes[0].Nodes[0].Nodes)
+                if (!Directory.Exists(strSelectedPath + StringDecoder.GetString(-704579633)))
                 {
-                    ExportToPstFolder(info, node);
+                    Directory.CreateDirectory(strSelectedPath + StringDecoder.GetString(-704579633));
                 }
+                this.Invoke((MethodInvoker)new MethodInvoker(ShowPstStatus));
+                // The file name holds the current date and time with ':' and '/' replaced by '-'.
+                // Those characters are not allowed in Windows file names.
+                using (PersonalStorage storage = PersonalStorage.Create(strSelectedPath + StringDecoder.GetString(-704580551) + System.DateTime.Now.ToString().Replace(':', '-').Replace('/', '-') + StringDecoder.GetString(-704580579), FileFormatVersion.Unicode))
+                {
+                    FolderInfo info = storage.RootFolder.AddSubFolder(StringDecoder.GetString(-704580606));
+                    // Top-level folders are the children of the first child of the tree's first node.
+                    // The two upper levels are containers only and are not exported.
+                    foreach (TreeNode node in this.tv.Nodes[0].Nodes[0].Nodes)
+                    {
+                        ExportToPstFolder(info, node);
+                    }
+                }
+            }
+            catch (Exception exception) when (!(exception is ThreadAbortException))
+            {
+                // A failure is shown, and the form closes without OK, so the caller reports no
+                // finished export.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, exception.Message);
+                    this.Close();
+                });
+                return;
             }
         }
         else
@@ -152,22 +173,34 @@ public sealed class ExportForm : Form
                         catch (Exception exception)
                         {
                             // Only this exact message text counts as a login failure. Any other
-                            // exception is dropped without notice.
+                            // exception goes on to the outer handler, which shows it.
                             if (exception.Message == StringDecoder.GetString(-704580523))
                             {
                                 this.loginDialog.ShowDialog();
                                 this.loginFailed = true;
                             }
+                            else
+                            {
+                                throw;
+                            }
                         }
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception) when (!(exception is ThreadAbortException))
             {
+                // A failure is shown, and the form closes without OK, so the caller reports no
+                // finished export.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, exception.Message);
+                    this.Close();
+                });
+                return;
             }
         }
-        // Runs on every path, including after a login failure, so the form always closes with
-        // DialogResult.OK. Callers must check loginFailed to tell the outcomes apart.
+        // Runs on every path but a failure, including after a login failure, so the form closes
+        // with DialogResult.OK. Callers must check loginFailed to tell the outcomes apart.
         this.Invoke((MethodInvoker)new MethodInvoker(ExportCompleted));
 
 
@@ -272,7 +305,7 @@ public sealed class ExportForm : Form
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.lbldate.Text = message.Date.ToLongDateString();
-                        this.lblneme.Text = message.From.DisplayName + StringDecoder.GetString(-704579605) + message.From.Address + StringDecoder.GetString(-704579619);
+                        this.lblneme.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
                         this.lblSubject.Text = v.sfn + StringDecoder.GetString(-704579641) + message.Subject;
                         if (this.pb.Value < this.pb.Maximum)
                         {
@@ -324,12 +357,12 @@ public sealed class ExportForm : Form
 
     private void MigrateToNewExchangeFolder(ExchangeFolderInfo pFolderInfo, TreeNode tn)
     {
-        // The Exchange folder is created as soon as this method is entered, before tn.Checked is
-        // tested, so every node this method visits gets a folder of its own name under
-        // pFolderInfo, whether or not it is checked.
+        // The Exchange folder is found or created as soon as this method is entered, before
+        // tn.Checked is tested, so every node this method visits gets a folder of its own name
+        // under pFolderInfo, whether or not it is checked. A folder already there is reused.
         var v = new
         {
-            t = this.ews_client.CreateFolder(pFolderInfo.Uri, tn.Name),
+            t = this.ews_client.FolderExists(pFolderInfo.Uri, tn.Name, out ExchangeFolderInfo existing) ? existing : this.ews_client.CreateFolder(pFolderInfo.Uri, tn.Name),
             fn = tn
         };
 
@@ -363,7 +396,7 @@ public sealed class ExportForm : Form
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.lbldate.Text = message.Date.ToLongDateString();
-                        this.lblneme.Text = message.From.DisplayName + StringDecoder.GetString(-704579605) + message.From.Address + StringDecoder.GetString(-704579619);
+                        this.lblneme.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
                         this.lblSubject.Text = v.fn.Name + StringDecoder.GetString(-704579641) + message.Subject;
                         if (this.pb.Value < this.pb.Maximum)
                         {
@@ -614,6 +647,7 @@ public sealed class ExportForm : Form
         base.StartPosition = FormStartPosition.CenterScreen;
         this.Text = StringDecoder.GetString(-704580133);
         base.Load += new EventHandler(ExportForm_Load);
+        base.FormClosing += new FormClosingEventHandler(ExportForm_FormClosing);
         ((ISupportInitialize)this.pictureBox1).EndInit();
         base.ResumeLayout(false);
         base.PerformLayout();

@@ -113,7 +113,11 @@ public sealed class LoginForm : Form
 	private void loginButton_Click(object sender, EventArgs e)
 	{
 		// Sign-in runs on its own thread so the window keeps painting while the service call is in
-		// progress.
+		// progress. A click while it runs starts no second one.
+		if (loginThread != null && loginThread.IsAlive)
+		{
+			return;
+		}
 		loginThread = new Thread(Connect);
 		loginThread.Start();
 	}
@@ -123,18 +127,21 @@ public sealed class LoginForm : Form
 	private void Connect()
 	{
 		// Invoke runs the delegate on the UI thread and blocks this worker thread until it
-		// returns.
-		Invoke(new MethodInvoker(ValidateInput));
+		// returns. A missing user name or password ends the attempt there.
+		if (!(bool)Invoke(new Func<bool>(ValidateInput)))
+		{
+			return;
+		}
 		try
 		{
 			Invoke(new MethodInvoker(ShowLoading));
-			NetworkCredential credential = new NetworkCredential(userNameTextBox.Text, passwordTextBox.Text, string.Empty);
+			NetworkCredential credential = (NetworkCredential)Invoke(new Func<NetworkCredential>(() => new NetworkCredential(userNameTextBox.Text, passwordTextBox.Text, string.Empty)));
 			SetEwsClient(EWSClient.GetEWSClient(StringDecoder.GetString(-704578512), credential));
 			// A null client counts as a failed sign-in, not an exception.
 			bool connected = GetEwsClient() != null;
 			if (connected)
 			{
-				SetUserName(userNameTextBox.Text);
+				SetUserName(credential.UserName);
 				// The timeout is in milliseconds, so 1000000 allows about 16.7 minutes per
 				// request.
 				GetEwsClient().Timeout = 1000000;
@@ -168,8 +175,14 @@ public sealed class LoginForm : Form
 			// is hidden here instead.
 			Invoke(new MethodInvoker(HideLoadingOnError));
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			// Any other error is shown too, unless the window has been closed meanwhile.
+			if (IsHandleCreated)
+			{
+				MessageBox.Show(ex.Message, StringDecoder.GetString(-704578449), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				Invoke(new MethodInvoker(HideLoadingOnError));
+			}
 		}
 	}
 
@@ -264,14 +277,15 @@ public sealed class LoginForm : Form
 		base.ResumeLayout(false);
 		PerformLayout();
 	}
-	private void ValidateInput()
+	private bool ValidateInput()
 	{
 		// Null or empty counts as missing, but whitespace does not. The user name is checked
-		// first, so at most one message is shown.
+		// first, so at most one message is shown, and false is returned.
 		bool userNameMissing = userNameTextBox.Text == null || userNameTextBox.Text == string.Empty;
 		if (userNameMissing)
 		{
 			MessageBox.Show(StringDecoder.GetString(-704578086), StringDecoder.GetString(-704578449), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			return false;
 		}
 		else
 		{
@@ -279,8 +293,10 @@ public sealed class LoginForm : Form
 			if (passwordMissing)
 			{
 				MessageBox.Show(StringDecoder.GetString(-704579050), StringDecoder.GetString(-704578449), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return false;
 			}
 		}
+		return true;
 	}
 
 	private void ShowLoading()

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,10 +43,11 @@ public class ExportTests
         }
     }
 
-    private static Action<Ui> SignIn(string user, string password)
+    private static Action<Ui> SignIn(string user, string password, Action<LoginForm> seen = null)
     {
         return ui => ui.On<LoginForm>(login =>
         {
+            seen?.Invoke(login);
             Ui.Get<TextBox>(login, "userNameTextBox").Text = user;
             Ui.Get<TextBox>(login, "passwordTextBox").Text = password;
             Ui.Get<Button>(login, "loginButton").PerformClick();
@@ -93,26 +95,50 @@ public class ExportTests
     [Fact]
     public void ExchangeKeepsTheStructureAndFillsStandardFolders()
     {
-        Ui ui = Migrate(Tree(DraftsName, "Projects", "Skipped"), new[] { DraftsName, "Projects" }, ToExchange(options => { }), SignIn("erin", "secret"));
+        string folder = Tree(DraftsName, "Projects", "Skipped", "Unsigned");
+        TestFiles.WithoutSender(Path.Combine(folder, "Unsigned", TestFiles.MessageName));
+        Ui ui = Migrate(folder, new[] { DraftsName, "Projects", "Unsigned" }, ToExchange(options => { }), SignIn("erin", "secret"));
         string mailbox = Path.Combine(mailboxes, "erin");
         Assert.Equal(1, Messages(Path.Combine(mailbox, "Drafts")));
         Assert.Equal(1, Messages(Path.Combine(mailbox, "Projects")));
+        Assert.Equal(1, Messages(Path.Combine(mailbox, "Unsigned")));
         Assert.False(Directory.Exists(Path.Combine(mailbox, "Skipped")));
         Assert.Equal(new[] { "The export has finished." }, ui.Messages);
     }
 
     [Fact]
-    public void ExchangeNamedFolderHoldsTheFolders()
+    public void ExchangeNamedFolderHoldsTheFoldersAndTakesASecondExport()
     {
-        Migrate(Tree(DraftsName, "Projects"), new[] { DraftsName, "Projects" }, ToExchange(options =>
+        string folder = Tree(DraftsName, "Projects");
+        Action<ExchangeExportForm> options = ToExchange(form =>
         {
-            Ui.Get<CheckBox>(options, "chkFilter1").Checked = true;
-            Ui.Get<TextBox>(options, "txtFilter1").Text = "Archive";
-        }), SignIn("frank", "secret"));
+            Ui.Get<CheckBox>(form, "chkFilter1").Checked = true;
+            Ui.Get<TextBox>(form, "txtFilter1").Text = "Archive";
+        });
+        Migrate(folder, new[] { DraftsName, "Projects" }, options, SignIn("frank", "secret"));
         string archive = Path.Combine(mailboxes, "frank", "Archive");
         Assert.Equal(1, Messages(Path.Combine(archive, DraftsName)));
         Assert.Equal(1, Messages(Path.Combine(archive, "Projects")));
         Assert.Equal(0, Messages(Path.Combine(mailboxes, "frank", "Drafts")));
+        Ui again = Migrate(folder, new[] { DraftsName, "Projects" }, options, SignIn("frank", "secret"));
+        Assert.Equal(2, Messages(Path.Combine(archive, "Projects")));
+        Assert.Equal(new[] { "The export has finished." }, again.Messages);
+    }
+
+    [Fact]
+    public void FolderGoneSinceListedShowsItsErrorAndNoFinish()
+    {
+        string folder = Tree("Gone");
+        Action<Ui> removeFirst = u => Directory.Delete(Path.Combine(folder, "Gone"), true);
+        Ui toFile = Migrate(folder, new[] { "Gone" }, options => Ui.Get<TextBox>(options, "txtDestination").Text = TestFiles.NewFolder(), removeFirst);
+        Assert.Contains("Gone", Assert.Single(toFile.Messages));
+        Directory.CreateDirectory(Path.Combine(folder, "Gone"));
+        Ui toExchange = Migrate(folder, new[] { "Gone" }, ToExchange(options => { }), u =>
+        {
+            removeFirst(u);
+            SignIn("olga", "secret")(u);
+        });
+        Assert.Contains("Gone", Assert.Single(toExchange.Messages));
     }
 
     [Fact]
@@ -146,15 +172,29 @@ public class ExportTests
     public void EmptyPasswordIsRefusedAndNothingIsExported()
     {
         LoginForm login = null;
-        Ui ui = Migrate(Tree("Projects"), new[] { "Projects" }, ToExchange(options => { }), u => u
-            .On<LoginForm>(form =>
-            {
-                login = form;
-                Ui.Get<TextBox>(form, "userNameTextBox").Text = "hank";
-                Ui.Get<Button>(form, "loginButton").PerformClick();
-            })
-            .When(() => u.Messages.Count == 2 && !Ui.Get<PictureBox>(login, "loadingPictureBox").Visible, () => login.Close()));
-        Assert.Equal(2, ui.Messages.Count);
+        Ui ui = Migrate(Tree("Projects"), new[] { "Projects" }, ToExchange(options => { }), u =>
+        {
+            SignIn("hank", string.Empty, form => login = form)(u);
+            u.When(() => u.Messages.Count > 0 && !Ui.Get<Thread>(login, "loginThread").IsAlive, () => login.Close());
+        });
+        Assert.Single(ui.Messages);
+        Assert.Equal("hank", Ui.Get<TextBox>(login, "userNameTextBox").Text);
         Assert.False(Directory.Exists(Path.Combine(mailboxes, "hank")));
+    }
+
+    [Fact]
+    public void SignInErrorIsShownAndTheWaitEnds()
+    {
+        string file = Path.Combine(TestFiles.NewFolder(), "file");
+        File.WriteAllText(file, string.Empty);
+        Environment.SetEnvironmentVariable("EXCHANGE_MAILBOX_ROOT", Path.Combine(file, "mailboxes"));
+        LoginForm login = null;
+        Ui ui = Migrate(Tree("Projects"), new[] { "Projects" }, ToExchange(options => { }), u =>
+        {
+            SignIn("iris", "secret", form => login = form)(u);
+            u.When(() => !Ui.Get<Thread>(login, "loginThread").IsAlive, () => login.Close());
+        });
+        Assert.Single(ui.Messages);
+        Assert.False(Ui.Get<PictureBox>(login, "loadingPictureBox").Visible);
     }
 }

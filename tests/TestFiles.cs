@@ -44,6 +44,16 @@ internal static class TestFiles
         return path;
     }
 
+    /// <summary>Takes the sender's name and address out of a message file.</summary>
+    internal static void WithoutSender(string path)
+    {
+        using (RootStorage root = RootStorage.Open(path, FileMode.Open))
+        {
+            root.Delete("__substg1.0_0C1A001F");
+            root.Delete("__substg1.0_0C1F001F");
+        }
+    }
+
     private static void Recipient(Storage root, int index, int type, string name, string address)
     {
         Storage recipient = root.CreateStorage(string.Format("__recip_version1.0_#{0:X8}", index));
