@@ -53,7 +53,7 @@ public partial class MessageExportForm : Form
 
         this.format = format;
         this.iewsc.UseSlashAsFolderSeparator = true;
-        this.better = this.iewsc.CreateFolder(this.iewsc.MailboxInfo.RootUri, "IMAP_Backup " + DateTime.UtcNow.ToLongTimeString().Replace(':', '-').Replace('/', '-'));
+        this.better = this.iewsc.CreateFolder(this.iewsc.MailboxInfo.RootUri, "IMAP_Backup " + DateTime.UtcNow.ToString().Replace(':', '-').Replace('/', '-'));
     }
 
     private void WhatsInTheHeader(object varObject, EventArgs e)
@@ -64,12 +64,19 @@ public partial class MessageExportForm : Form
 
 
 
+    private void StopCopy(object varObject, FormClosingEventArgs e)
+    {
+        // Closing the window stops the copy, as Cancel does, so the worker never updates a
+        // closed window.
+        this.t.Abort();
+    }
+
     private void StartAction()
     {
         if (this.format == "PST")
         {
             this.Invoke(new MethodInvoker(this.ShowWhoHasFromThePst));
-            using (PersonalStorage personalStorage = PersonalStorage.Create(this.location + "\\" + DateTime.UtcNow.ToLongTimeString().Replace(':', '-').Replace('/', '-') + "_Backup.pst", FileFormatVersion.Unicode))
+            using (PersonalStorage personalStorage = PersonalStorage.Create(this.location + "\\" + DateTime.UtcNow.ToString().Replace(':', '-').Replace('/', '-') + "_Backup.pst", FileFormatVersion.Unicode))
             {
                 FolderInfo folderInfo = personalStorage.RootFolder.AddSubFolder("Backup");
                 foreach (MapiMessage mapiMessage in this.en)
@@ -108,8 +115,15 @@ public partial class MessageExportForm : Form
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex2) when (!(ex2 is ThreadAbortException))
             {
+                // A failed copy is shown, and the form closes without the success text.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    MessageBox.Show(this, ex2.Message);
+                    this.Close();
+                }));
+                return;
             }
         }
         this.Invoke(new MethodInvoker(this.ShowHasBeenCopiedInTheExchang));
@@ -223,6 +237,7 @@ public partial class MessageExportForm : Form
         base.StartPosition = FormStartPosition.CenterScreen;
         this.Text = "Copying ...";
         base.Load += new EventHandler(this.WhatsInTheHeader);
+        base.FormClosing += new FormClosingEventHandler(this.StopCopy);
         ((ISupportInitialize)this.pictureBox1).EndInit();
         base.ResumeLayout(false);
         base.PerformLayout();
