@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using Aspose.Email.Outlook;
 using Aspose.Email.Mail;
+using Ganss.Xss;
 
 using TreeksLicensingLibrary2.EasyIntegration;
 
@@ -273,7 +274,10 @@ public sealed partial class MainForm : Form
         lblHeader2.Text = "To: " + message.DisplayTo;
         lblHeader3.Text = "Subject: " + message.Subject;
         lblHeader4.Text = "Date: " + message.DeliveryTime;
-        messageBrowser.DocumentText = message.BodyHtml;
+        // As in the viewer, the sender's HTML is shown without scripts and other active content.
+        HtmlSanitizer sanitizer = new HtmlSanitizer();
+        sanitizer.AllowedTags.Add("style");
+        messageBrowser.DocumentText = sanitizer.SanitizeDocument(message.BodyHtml);
         MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(message.MessageClass).Interpret(message);
         AttachmentList = mailMessage.Attachments;
         attachmentListView.Items.Clear();

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Aspose.Email.Outlook;
+using Ganss.Xss;
 using TreeksLicensingLibrary2.EasyIntegration;
 
 namespace BralaRex
@@ -97,7 +98,12 @@ namespace BralaRex
 				text = text.Replace(StringDecoder.GetString(-704589406) + current.ContentId, StringDecoder.GetString(-704589419) + current.ContentType.MediaType + StringDecoder.GetString(-704589415) + val + StringDecoder.GetString(-704589432));
 			}
 			text = text.Replace(StringDecoder.GetString(-704589328), StringDecoder.GetString(-704589337));
-			this.bodyWebBrowser.DocumentText = text;
+			// The sender's HTML is shown without scripts and other active content; the inline images
+			// made above and style sheets stay.
+			HtmlSanitizer sanitizer = new HtmlSanitizer();
+			sanitizer.AllowedSchemes.Add("data");
+			sanitizer.AllowedTags.Add("style");
+			this.bodyWebBrowser.DocumentText = sanitizer.SanitizeDocument(text);
 			if (mailMessage.Attachments.Count > 0)
 			{
 				this.attachmentsLabel.Visible = true;
@@ -282,7 +288,7 @@ namespace BralaRex
 				this.saveFileDialog.FileName = Path.GetFileName(attachment.Name);
 				if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					attachment.Save(this.GetUniqueFileName(this.saveFileDialog.FileName + text, text));
+					attachment.Save(this.GetUniqueFileName(this.saveFileDialog.FileName, string.Empty));
 					return;
 				}
 			}
@@ -307,7 +313,7 @@ namespace BralaRex
 				this.saveFileDialog.FileName = Path.GetFileName(attachment.Name);
 				if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					attachment.Save(this.GetUniqueFileName(this.saveFileDialog.FileName + text, text));
+					attachment.Save(this.GetUniqueFileName(this.saveFileDialog.FileName, string.Empty));
 					return;
 				}
 			}
@@ -325,8 +331,10 @@ namespace BralaRex
 				return;
 			}
 			List<MapiMessage> list = new List<MapiMessage>();
+			list.Add(this.message);
 			MessageListForm messageListForm = new MessageListForm(list, this.isDemo);
 			messageListForm.ShowDialog();
+			messageListForm.Dispose();
 		}
 
 		private void SaveAllAttachmentsButton_Click(object sender, EventArgs e)
@@ -350,8 +358,9 @@ namespace BralaRex
 					MessageBox.Show(StringDecoder.GetString(-704586282));
 				}
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				MessageBox.Show(exception.Message, StringDecoder.GetString(-704586614), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
