@@ -139,8 +139,9 @@ public sealed class ExportForm : Form
                         try
                         {
                             // If no folder info comes back, or an exception with the matching
-                            // message text is raised, the login dialog is shown and loginFailed is
-                            // set for the caller to read after the form closes.
+                            // message text is raised, the login dialog is shown, on the window's own
+                            // thread as every window is, and loginFailed is set for the caller to
+                            // read after the form closes.
                             ExchangeFolderInfo info3 = this.ews_client.GetFolderInfo(StringDecoder.GetString(-704580494));
                             if (info3 != null)
                             {
@@ -166,7 +167,7 @@ public sealed class ExportForm : Form
                             }
                             else
                             {
-                                this.loginDialog.ShowDialog();
+                                this.Invoke((MethodInvoker)delegate { this.loginDialog.ShowDialog(); });
                                 this.loginFailed = true;
                             }
                         }
@@ -176,7 +177,7 @@ public sealed class ExportForm : Form
                             // exception goes on to the outer handler, which shows it.
                             if (exception.Message == StringDecoder.GetString(-704580523))
                             {
-                                this.loginDialog.ShowDialog();
+                                this.Invoke((MethodInvoker)delegate { this.loginDialog.ShowDialog(); });
                                 this.loginFailed = true;
                             }
                             else
