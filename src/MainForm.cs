@@ -48,7 +48,7 @@ public sealed partial class MainForm : Form
     private bool PaidVersionflag = true;
 
     /// <summary>
-    /// The invalid phone c_hars
+    /// The invalid phone chars
     /// </summary>
     private char[] InvalidPhoneChars = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
 
@@ -103,7 +103,7 @@ public sealed partial class MainForm : Form
     private ToolStripMenuItem trayMenuItem3;
     private ToolStripMenuItem trayMenuItem4;
     private SplitContainer mainSplitContainer;
-    private Panel panelMailReder;
+    private Panel panelMailReader;
     private Label lblHeader1;
     private Label lblHeader2;
     private Label lblHeader3;
@@ -135,8 +135,8 @@ public sealed partial class MainForm : Form
     private ToolStripButton toolStripButton1;
     private ToolStripSeparator toolStripSeparator2;
     private FolderBrowserDialog folderBrowserDialog;
-    private ToolStripMenuItem menuItem1;
-    private ToolStripMenuItem menuItem2;
+    private ToolStripMenuItem helpMenuItem;
+    private ToolStripMenuItem aboutMenuItem;
     private ToolStripMenuItem menuItem3;
     private ToolStripMenuItem menuItem4;
     private ToolStripMenuItem menuItem5;
@@ -203,7 +203,7 @@ public sealed partial class MainForm : Form
 
         this.tabMainControl.Location = new System.Drawing.Point(0, 110);
         this.tabMainControl.Height = 535;
-        this.panelMailReder.Size = new System.Drawing.Size(450, 120);
+        this.panelMailReader.Size = new System.Drawing.Size(450, 120);
 
         // The root node is labelled with the machine name and uses image index 0 both selected and
         // unselected.
@@ -322,7 +322,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void menuItem2_Click(object sender, EventArgs e)
+    private void aboutMenuItem_Click(object sender, EventArgs e)
     {
         new AboutForm().ShowDialog(this);
     }

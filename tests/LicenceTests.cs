@@ -40,7 +40,7 @@ public class LicenceTests
                 licence = Ui.Get<Label>(about, "lblLicense").Text;
                 about.Close();
             });
-            Ui.Get<ToolStripMenuItem>(form, "menuItem2").PerformClick();
+            Ui.Get<ToolStripMenuItem>(form, "aboutMenuItem").PerformClick();
             Assert.Equal("Free License", licence);
         }
     }
