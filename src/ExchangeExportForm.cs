@@ -47,9 +47,9 @@ public sealed partial class ExchangeExportForm : Form
 
     private GroupBox grpFormat;
 
-    private RadioButton rbFormat1;
+    private RadioButton rbPersonalStorage;
 
-    private RadioButton rbFormat2;
+    private RadioButton rbExchange;
 
     private Button btnExport;
 
@@ -63,11 +63,11 @@ public sealed partial class ExchangeExportForm : Form
 
     private GroupBox grpFilter;
 
-    private CheckBox chkFilter1;
+    private CheckBox chkNamedFolder;
 
-    private TextBox txtFilter1;
+    private TextBox txtNamedFolder;
 
-    private CheckBox chkFilter2;
+    private CheckBox chkDateFilter;
 
     private RadioButton rbFilter1;
 
@@ -134,10 +134,10 @@ public sealed partial class ExchangeExportForm : Form
     {
         InitializeComponent();
 
-        // The day-wise flag is stored before InIEWS runs, so it is already set if that call reads
+        // The day-wise flag is stored before LoadFolderTree runs, so it is already set if that call reads
         // it.
         EWSBackupDate = IsDayWiseBackup;
-        InIEWS(Tree);
+        LoadFolderTree(Tree);
         // Day-wise backups cannot use the folder-structure option. It is enabled only when
         // IsDayWiseBackup is false.
         chkFolderStructure.Enabled = !IsDayWiseBackup;
@@ -150,7 +150,7 @@ public sealed partial class ExchangeExportForm : Form
     /// <summary>
     /// Shows the main window's folders, with their names, paths and checks, for the export to read.
     /// </summary>
-    private void InIEWS(TreeView Tree)
+    private void LoadFolderTree(TreeView Tree)
     {
         foreach (TreeNode node in Tree.Nodes)
         {
@@ -171,7 +171,7 @@ public sealed partial class ExchangeExportForm : Form
     {
         // The free edition exports at most twenty messages a folder.
         bool maxLimit = clientInterface.MyLicense == null || clientInterface.MyLicense.IsDemo;
-        if (rbFormat1.Checked)
+        if (rbPersonalStorage.Checked)
         {
             new ExportForm(folderTree, txtDestination.Text, StringDecoder.GetString(-704590418), maxLimit).ShowDialog(this);
             return;
@@ -181,7 +181,7 @@ public sealed partial class ExchangeExportForm : Form
         {
             return;
         }
-        ExportForm exportForm = new ExportForm(loginForm.GetEwsClient(), folderTree, chkFolderStructure.Checked, chkFilter1.Checked ? txtFilter1.Text : string.Empty, loginForm.GetUserName(), chkFilter2.Checked, dtpFrom.Value, dtpTo.Value, maxLimit);
+        ExportForm exportForm = new ExportForm(loginForm.GetEwsClient(), folderTree, chkFolderStructure.Checked, chkNamedFolder.Checked ? txtNamedFolder.Text : string.Empty, loginForm.GetUserName(), chkDateFilter.Checked, dtpFrom.Value, dtpTo.Value, maxLimit);
         if (exportForm.ShowDialog(this) == DialogResult.OK)
         {
             MessageBox.Show(exportForm.loginFailed ? "The mailbox could not be reached: sign in again." : "The export has finished.", "Migrate");

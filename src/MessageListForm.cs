@@ -27,9 +27,9 @@ public sealed partial class MessageListForm : Form
 
     FolderBrowserDialog OpenFolder;
 
-    RadioButton radioFormat1;
+    RadioButton radioPersonalStorage;
 
-    RadioButton radioFormat2;
+    RadioButton radioExchange;
 
     private IContainer components = null;
 
@@ -59,7 +59,7 @@ public sealed partial class MessageListForm : Form
 
     private void btnSave_Click(object sender, EventArgs e)
     {
-        if (radioFormat1.Checked)
+        if (radioPersonalStorage.Checked)
         {
             new MessageExportForm(MapiMessageList, txtPath.Text, "PST").ShowDialog(this);
             return;

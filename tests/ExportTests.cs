@@ -58,7 +58,7 @@ public class ExportTests
     {
         return options =>
         {
-            Ui.Get<RadioButton>(options, "rbFormat2").Checked = true;
+            Ui.Get<RadioButton>(options, "rbExchange").Checked = true;
             Ui.Get<CheckBox>(options, "chkFolderStructure").Checked = true;
             more(options);
         };
@@ -112,8 +112,8 @@ public class ExportTests
         string folder = Tree(DraftsName, "Projects");
         Action<ExchangeExportForm> options = ToExchange(form =>
         {
-            Ui.Get<CheckBox>(form, "chkFilter1").Checked = true;
-            Ui.Get<TextBox>(form, "txtFilter1").Text = "Archive";
+            Ui.Get<CheckBox>(form, "chkNamedFolder").Checked = true;
+            Ui.Get<TextBox>(form, "txtNamedFolder").Text = "Archive";
         });
         Migrate(folder, new[] { DraftsName, "Projects" }, options, SignIn("frank", "secret"));
         string archive = Path.Combine(mailboxes, "frank", "Archive");
@@ -148,7 +148,7 @@ public class ExportTests
         TestFiles.Message(Path.Combine(folder, "Older"), "Older news", new DateTime(2023, 6, 1));
         Migrate(folder, new[] { "Recent", "Older" }, ToExchange(options =>
         {
-            Ui.Get<CheckBox>(options, "chkFilter2").Checked = true;
+            Ui.Get<CheckBox>(options, "chkDateFilter").Checked = true;
             Ui.Get<DateTimePicker>(options, "dtpFrom").Value = new DateTime(2024, 1, 1);
             Ui.Get<DateTimePicker>(options, "dtpTo").Value = new DateTime(2024, 12, 31);
         }), SignIn("gina", "secret"));
@@ -159,7 +159,7 @@ public class ExportTests
     [Fact]
     public void MailboxWithoutTheExportFolderAsksToSignInAgain()
     {
-        Ui ui = Migrate(Tree("Projects"), new[] { "Projects" }, options => Ui.Get<RadioButton>(options, "rbFormat2").Checked = true, u =>
+        Ui ui = Migrate(Tree("Projects"), new[] { "Projects" }, options => Ui.Get<RadioButton>(options, "rbExchange").Checked = true, u =>
         {
             SignIn("ivan", "secret")(u);
             u.On<LoginForm>(again => again.Close());

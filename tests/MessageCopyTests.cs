@@ -48,7 +48,7 @@ public class MessageCopyTests
         using (MessageListForm form = new MessageListForm(TwoMessages(), false))
         using (Ui ui = new Ui())
         {
-            Ui.Get<RadioButton>(form, "radioFormat2").Checked = true;
+            Ui.Get<RadioButton>(form, "radioExchange").Checked = true;
             ui.On<LoginForm>(login =>
             {
                 Ui.Get<TextBox>(login, "userNameTextBox").Text = "judy";
