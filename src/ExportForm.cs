@@ -70,7 +70,7 @@ public sealed class ExportForm : Form
                 {
                     Directory.CreateDirectory(strSelectedPath + StringDecoder.GetString(-704579633));
                 }
-                this.Invoke((MethodInvoker)new MethodInvoker(ShowPstStatus));
+                this.Invoke(new MethodInvoker(ShowPstStatus));
                 // The file name holds the current date and time with ':' and '/' replaced by '-'.
                 // Those characters are not allowed in Windows file names.
                 using (PersonalStorage storage = PersonalStorage.Create(strSelectedPath + StringDecoder.GetString(-704580551) + System.DateTime.Now.ToString().Replace(':', '-').Replace('/', '-') + StringDecoder.GetString(-704580579), FileFormatVersion.Unicode))
@@ -100,7 +100,7 @@ public sealed class ExportForm : Form
         {
             try
             {
-                this.Invoke((MethodInvoker)new MethodInvoker(ShowExchangeStatus));
+                this.Invoke(new MethodInvoker(ShowExchangeStatus));
                 // The client is disposed when the export ends, so this form instance cannot run a
                 // second Exchange export.
                 using (this.ews_client)
@@ -202,23 +202,19 @@ public sealed class ExportForm : Form
         }
         // Runs on every path but a failure, including after a login failure, so the form closes
         // with DialogResult.OK. Callers must check loginFailed to tell the outcomes apart.
-        this.Invoke((MethodInvoker)new MethodInvoker(ExportCompleted));
+        this.Invoke(new MethodInvoker(ExportCompleted));
 
 
     }
 
     private void MigrateToExchangeFolder(ExchangeFolderInfo pFolderInfo, System.Windows.Forms.TreeNode tn)
     {
-        var v = new
-        {
-            sfn = tn.Name,
-            sfn1 = tn.Name.ToUpper()
-        };
-        bool @checked = tn.Checked;
-        if (@checked)
+        string folderName = tn.Name;
+        string upperName = tn.Name.ToUpper();
+        if (tn.Checked)
         {
             ExchangeFolderInfo t = new ExchangeFolderInfo();
-            if (v.sfn1 == StringDecoder.GetString(-704580379))
+            if (upperName == StringDecoder.GetString(-704580379))
             {
                 // The mapped-name match goes to the mailbox Inbox only at the root. Deeper down, a
                 // folder of the same name is found or created under the parent instead.
@@ -226,28 +222,28 @@ public sealed class ExportForm : Form
                 {
                     t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.InboxUri);
                 }
-                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, v.sfn, out t))
+                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, folderName, out t))
                 {
-                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, v.sfn);
+                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, folderName);
                 }
             }
-            else if (v.sfn1 == StringDecoder.GetString(-704580375))
+            else if (upperName == StringDecoder.GetString(-704580375))
             {
                 t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.DraftsUri);
             }
-            else if (v.sfn1 == StringDecoder.GetString(-704580386))
+            else if (upperName == StringDecoder.GetString(-704580386))
             {
                 t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.OutboxUri);
             }
-            else if (v.sfn1 == StringDecoder.GetString(-704580413) || v.sfn1 == StringDecoder.GetString(-704580292))
+            else if (upperName == StringDecoder.GetString(-704580413) || upperName == StringDecoder.GetString(-704580292))
             {
                 t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.SentItemsUri);
             }
-            else if (v.sfn1 == StringDecoder.GetString(-704580313) || v.sfn1 == StringDecoder.GetString(-704580335) || v.sfn1 == StringDecoder.GetString(-704580350))
+            else if (upperName == StringDecoder.GetString(-704580313) || upperName == StringDecoder.GetString(-704580335) || upperName == StringDecoder.GetString(-704580350))
             {
                 t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.JunkeMailsUri);
             }
-            else if (v.sfn1 == StringDecoder.GetString(-704580237))
+            else if (upperName == StringDecoder.GetString(-704580237))
             {
                 t = this.ews_client.GetFolderInfo(this.ews_client.MailboxInfo.DeletedItemsUri);
             }
@@ -256,29 +252,29 @@ public sealed class ExportForm : Form
                 // A parent with no Uri is treated as the mailbox root.
                 if (pFolderInfo.Uri == null)
                 {
-                    if (!this.ews_client.FolderExists(this.ews_client.MailboxInfo.RootUri, v.sfn, out t))
+                    if (!this.ews_client.FolderExists(this.ews_client.MailboxInfo.RootUri, folderName, out t))
                     {
-                        t = this.ews_client.CreateFolder(this.ews_client.MailboxInfo.RootUri, v.sfn);
+                        t = this.ews_client.CreateFolder(this.ews_client.MailboxInfo.RootUri, folderName);
 
                     }
                 }
-                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, v.sfn, out t))
+                else if (!this.ews_client.FolderExists(pFolderInfo.Uri, folderName, out t))
                 {
-                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, v.sfn);
+                    t = this.ews_client.CreateFolder(pFolderInfo.Uri, folderName);
                 }
 
             }
             string[] strfileNames = Directory.GetFiles(tn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
             // The bar is reset for each exported folder, so it shows progress within the current
             // folder only.
-            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            this.Invoke((MethodInvoker)delegate
             {
                 // The bar maximum is the file count before filtering or capping, so with a filter
                 // or the cap it may never reach the end. The Value < Maximum guard keeps Increment
                 // from going past Maximum.
                 this.pb.Maximum = strfileNames.Length;
                 this.pb.Value = 0;
-            }));
+            });
             int num = 0;
             foreach (string strFileName in strfileNames)
             {
@@ -306,8 +302,8 @@ public sealed class ExportForm : Form
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.lbldate.Text = message.Date.ToLongDateString();
-                        this.lblneme.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
-                        this.lblSubject.Text = v.sfn + StringDecoder.GetString(-704579641) + message.Subject;
+                        this.lblName.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = folderName + StringDecoder.GetString(-704579641) + message.Subject;
                         if (this.pb.Value < this.pb.Maximum)
                         {
                             this.pb.Increment(1);
@@ -324,12 +320,12 @@ public sealed class ExportForm : Form
             }
             if (tn.Nodes.Count > 0)
             {
-                // blln_nodex is one shared field that FindCheckedNode only ever sets to true, so
+                // bln_checkedNodeFound is one shared field that FindCheckedNode only ever sets to true, so
                 // it has to be cleared before each search. Without the reset, a result from an
                 // earlier subtree would carry over.
-                this.blln_nodex = false;
+                this.bln_checkedNodeFound = false;
                 this.FindCheckedNode(tn);
-                if (this.blln_nodex)
+                if (this.bln_checkedNodeFound)
                 {
                     foreach (System.Windows.Forms.TreeNode node in tn.Nodes)
                     {
@@ -342,9 +338,9 @@ public sealed class ExportForm : Form
         }
         else if (tn.Nodes.Count > 0)
         {
-            this.blln_nodex = false;
+            this.bln_checkedNodeFound = false;
             this.FindCheckedNode(tn);
-            if (this.blln_nodex)
+            if (this.bln_checkedNodeFound)
             {
                 foreach (System.Windows.Forms.TreeNode node2 in tn.Nodes)
                 {
@@ -361,22 +357,18 @@ public sealed class ExportForm : Form
         // The Exchange folder is found or created as soon as this method is entered, before
         // tn.Checked is tested, so every node this method visits gets a folder of its own name
         // under pFolderInfo, whether or not it is checked. A folder already there is reused.
-        var v = new
-        {
-            t = this.ews_client.FolderExists(pFolderInfo.Uri, tn.Name, out ExchangeFolderInfo existing) ? existing : this.ews_client.CreateFolder(pFolderInfo.Uri, tn.Name),
-            fn = tn
-        };
+        ExchangeFolderInfo folder = this.ews_client.FolderExists(pFolderInfo.Uri, tn.Name, out ExchangeFolderInfo existing) ? existing : this.ews_client.CreateFolder(pFolderInfo.Uri, tn.Name);
 
 
 
         if (tn.Checked)
         {
-            string[] strfileNames = Directory.GetFiles(v.fn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
-            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            string[] strfileNames = Directory.GetFiles(tn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
+            this.Invoke((MethodInvoker)delegate
             {
                 this.pb.Maximum = strfileNames.Length;
                 this.pb.Value = 0;
-            }));
+            });
             int num = 0;
             foreach (string strFileName in strfileNames)
             {
@@ -397,14 +389,14 @@ public sealed class ExportForm : Form
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.lbldate.Text = message.Date.ToLongDateString();
-                        this.lblneme.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
-                        this.lblSubject.Text = v.fn.Name + StringDecoder.GetString(-704579641) + message.Subject;
+                        this.lblName.Text = message.From?.DisplayName + StringDecoder.GetString(-704579605) + message.From?.Address + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = tn.Name + StringDecoder.GetString(-704579641) + message.Subject;
                         if (this.pb.Value < this.pb.Maximum)
                         {
                             this.pb.Increment(1);
                         }
                     });
-                    this.ews_client.AppendMessage(v.t.Uri, message);
+                    this.ews_client.AppendMessage(folder.Uri, message);
                     num++;
 
 
@@ -413,26 +405,26 @@ public sealed class ExportForm : Form
                 {
                 }
             }
-            if (v.fn.Nodes.Count > 0)
+            if (tn.Nodes.Count > 0)
             {
-                this.blln_nodex = false;
-                this.FindCheckedNode(v.fn);
-                if (this.blln_nodex)
+                this.bln_checkedNodeFound = false;
+                this.FindCheckedNode(tn);
+                if (this.bln_checkedNodeFound)
                 {
-                    foreach (System.Windows.Forms.TreeNode node in v.fn.Nodes)
+                    foreach (System.Windows.Forms.TreeNode node in tn.Nodes)
                     {
-                        MigrateToNewExchangeFolder(v.t, node);
+                        MigrateToNewExchangeFolder(folder, node);
                     }
                 }
             }
         }
-        else if (v.fn.Nodes.Count > 0)
+        else if (tn.Nodes.Count > 0)
         {
-            this.blln_nodex = false;
-            this.FindCheckedNode(v.fn);
-            if (this.blln_nodex)
+            this.bln_checkedNodeFound = false;
+            this.FindCheckedNode(tn);
+            if (this.bln_checkedNodeFound)
             {
-                foreach (System.Windows.Forms.TreeNode node2 in v.fn.Nodes)
+                foreach (System.Windows.Forms.TreeNode node2 in tn.Nodes)
                 {
                     // Children of an unchecked node are created under pFolderInfo, beside the
                     // unchecked node's own folder and not inside it.
@@ -446,21 +438,17 @@ public sealed class ExportForm : Form
     {
         // The PST subfolder is added before tn.Checked is tested, so every node this method visits
         // gets a subfolder, whether or not it is checked.
-        var v = new
-        {
-            fn = foldermail.AddSubFolder(tn.Name),
-            tnn = tn
-        };
+        FolderInfo subFolder = foldermail.AddSubFolder(tn.Name);
 
 
         if (tn.Checked)
         {
-            string[] strfileNames = Directory.GetFiles(v.tnn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
-            this.Invoke((MethodInvoker)new MethodInvoker(delegate
+            string[] strfileNames = Directory.GetFiles(tn.Tag.ToString(), StringDecoder.GetString(-704589601), SearchOption.TopDirectoryOnly);
+            this.Invoke((MethodInvoker)delegate
             {
                 this.pb.Maximum = strfileNames.Length;
                 this.pb.Value = 0;
-            }));
+            });
             int num = 0;
             foreach (string strFileName in strfileNames)
             {
@@ -480,47 +468,44 @@ public sealed class ExportForm : Form
                     }
                     // The MAPI conversion is done once and shared by the progress labels and
                     // AddMessage.
-                    var vv = new
-                    {
-                        mm1 = MapiMessage.FromMailMessage(message)
-                    };
+                    MapiMessage mapiMessage = MapiMessage.FromMailMessage(message);
                     this.Invoke((MethodInvoker)delegate
                     {
-                        this.lbldate.Text = vv.mm1.DeliveryTime.ToLongDateString();
-                        this.lblneme.Text = vv.mm1.SenderName + StringDecoder.GetString(-704579605) + vv.mm1.SenderEmailAddress + StringDecoder.GetString(-704579619);
-                        this.lblSubject.Text = v.tnn.Name + StringDecoder.GetString(-704579641) + message.Subject;
+                        this.lbldate.Text = mapiMessage.DeliveryTime.ToLongDateString();
+                        this.lblName.Text = mapiMessage.SenderName + StringDecoder.GetString(-704579605) + mapiMessage.SenderEmailAddress + StringDecoder.GetString(-704579619);
+                        this.lblSubject.Text = tn.Name + StringDecoder.GetString(-704579641) + message.Subject;
                         if (this.pb.Value < this.pb.Maximum)
                         {
                             this.pb.Increment(1);
                         }
                     });
-                    v.fn.AddMessage(vv.mm1);
+                    subFolder.AddMessage(mapiMessage);
                     num++;
                 }
                 catch (Exception)
                 {
                 }
             }
-            if (v.tnn.Nodes.Count > 0)
+            if (tn.Nodes.Count > 0)
             {
-                this.blln_nodex = false;
-                this.FindCheckedNode(v.tnn);
-                if (this.blln_nodex)
+                this.bln_checkedNodeFound = false;
+                this.FindCheckedNode(tn);
+                if (this.bln_checkedNodeFound)
                 {
-                    foreach (System.Windows.Forms.TreeNode node in v.tnn.Nodes)
+                    foreach (System.Windows.Forms.TreeNode node in tn.Nodes)
                     {
-                        ExportToPstFolder(v.fn, node);
+                        ExportToPstFolder(subFolder, node);
                     }
                 }
             }
         }
-        else if (v.tnn.Nodes.Count > 0)
+        else if (tn.Nodes.Count > 0)
         {
-            this.blln_nodex = false;
-            this.FindCheckedNode(v.tnn);
-            if (this.blln_nodex)
+            this.bln_checkedNodeFound = false;
+            this.FindCheckedNode(tn);
+            if (this.bln_checkedNodeFound)
             {
-                foreach (System.Windows.Forms.TreeNode node2 in v.tnn.Nodes)
+                foreach (System.Windows.Forms.TreeNode node2 in tn.Nodes)
                 {
                     ExportToPstFolder(foldermail, node2);
                 }
@@ -528,7 +513,7 @@ public sealed class ExportForm : Form
         }
     }
 
-    private void btn_Add_Click(object sender, EventArgs e)
+    private void btn_Cancel_Click(object sender, EventArgs e)
     {
         // Aborting the worker does not undo anything: messages already appended or added to the
         // data file stay there.
@@ -537,27 +522,27 @@ public sealed class ExportForm : Form
         this.Close();
     }
 
-    private void btn_Add_MouseEnter(object sender, EventArgs e)
+    private void btn_Cancel_MouseEnter(object sender, EventArgs e)
     {
-        this.btn_Add.BackColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
-        this.btn_Add.ForeColor = System.Drawing.Color.White;
+        this.btn_Cancel.BackColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
+        this.btn_Cancel.ForeColor = System.Drawing.Color.White;
     }
 
-    private void btn_Add_MouseLeave(object sender, EventArgs e)
+    private void btn_Cancel_MouseLeave(object sender, EventArgs e)
     {
-        this.btn_Add.BackColor = System.Drawing.Color.White;
-        this.btn_Add.ForeColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
+        this.btn_Cancel.BackColor = System.Drawing.Color.White;
+        this.btn_Cancel.ForeColor = System.Drawing.Color.FromArgb(0x43, 130, 0xc5);
     }
 
     /// <summary>
-    /// Sets blln_nodex when tn or any descendant is checked. It stops descending at a checked node
+    /// Sets bln_checkedNodeFound when tn or any descendant is checked. It stops descending at a checked node
     /// and never sets the flag back to false. Called on a checked node, it always yields true.
     /// </summary>
     private void FindCheckedNode(TreeNode tn)
     {
         if (tn.Checked)
         {
-            this.blln_nodex = true;
+            this.bln_checkedNodeFound = true;
         }
         else if (tn.Nodes.Count > 0)
         {
@@ -573,9 +558,9 @@ public sealed class ExportForm : Form
         ComponentResourceManager manager = new ComponentResourceManager(typeof(ExportForm));
         this.lbldate = new Label();
         this.lblSubject = new Label();
-        this.lblneme = new Label();
+        this.lblName = new Label();
         this.pictureBox1 = new PictureBox();
-        this.btn_Add = new Button();
+        this.btn_Cancel = new Button();
         this.lblStatus = new Label();
         this.pb = new ProgressBar();
         ((ISupportInitialize)this.pictureBox1).BeginInit();
@@ -593,31 +578,31 @@ public sealed class ExportForm : Form
         this.lblSubject.Size = new System.Drawing.Size(410, 0x23);
         this.lblSubject.TabIndex = 0x20;
         this.lblSubject.Text = StringDecoder.GetString(-704589391);
-        this.lblneme.AutoSize = true;
-        this.lblneme.Location = new Point(0x7e, 0x5d);
-        this.lblneme.Name = StringDecoder.GetString(-704593454);
-        this.lblneme.Size = new System.Drawing.Size(50, 13);
-        this.lblneme.TabIndex = 0x1f;
-        this.lblneme.Text = StringDecoder.GetString(-704593470);
+        this.lblName.AutoSize = true;
+        this.lblName.Location = new Point(0x7e, 0x5d);
+        this.lblName.Name = StringDecoder.GetString(-704593454);
+        this.lblName.Size = new System.Drawing.Size(50, 13);
+        this.lblName.TabIndex = 0x1f;
+        this.lblName.Text = StringDecoder.GetString(-704593470);
         this.pictureBox1.Image = ImageResources.GetImage083();
         this.pictureBox1.Location = new Point(0x11, 0x3a);
         this.pictureBox1.Name = StringDecoder.GetString(-704588182);
         this.pictureBox1.Size = new System.Drawing.Size(0x51, 0x52);
         this.pictureBox1.TabIndex = 30;
         this.pictureBox1.TabStop = false;
-        this.btn_Add.BackColor = Color.White;
-        this.btn_Add.FlatStyle = FlatStyle.Flat;
-        this.btn_Add.Font = new Font(StringDecoder.GetString(-704588220), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-        this.btn_Add.ForeColor = Color.FromArgb(0x43, 130, 0xc5);
-        this.btn_Add.Location = new Point(0xe3, 0xcc);
-        this.btn_Add.Name = StringDecoder.GetString(-704580282);
-        this.btn_Add.Size = new System.Drawing.Size(0x69, 0x1f);
-        this.btn_Add.TabIndex = 0x1d;
-        this.btn_Add.Text = StringDecoder.GetString(-704580171);
-        this.btn_Add.UseVisualStyleBackColor = false;
-        this.btn_Add.Click += new EventHandler(btn_Add_Click);
-        this.btn_Add.MouseEnter += new EventHandler(btn_Add_MouseEnter);
-        this.btn_Add.MouseLeave += new EventHandler(btn_Add_MouseLeave);
+        this.btn_Cancel.BackColor = Color.White;
+        this.btn_Cancel.FlatStyle = FlatStyle.Flat;
+        this.btn_Cancel.Font = new Font(StringDecoder.GetString(-704588220), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.btn_Cancel.ForeColor = Color.FromArgb(0x43, 130, 0xc5);
+        this.btn_Cancel.Location = new Point(0xe3, 0xcc);
+        this.btn_Cancel.Name = StringDecoder.GetString(-704580282);
+        this.btn_Cancel.Size = new System.Drawing.Size(0x69, 0x1f);
+        this.btn_Cancel.TabIndex = 0x1d;
+        this.btn_Cancel.Text = StringDecoder.GetString(-704580171);
+        this.btn_Cancel.UseVisualStyleBackColor = false;
+        this.btn_Cancel.Click += new EventHandler(btn_Cancel_Click);
+        this.btn_Cancel.MouseEnter += new EventHandler(btn_Cancel_MouseEnter);
+        this.btn_Cancel.MouseLeave += new EventHandler(btn_Cancel_MouseLeave);
         this.lblStatus.AutoSize = true;
         this.lblStatus.Font = new Font(StringDecoder.GetString(-704580167), 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         this.lblStatus.Location = new Point(0x12, 13);
@@ -634,9 +619,9 @@ public sealed class ExportForm : Form
         this.ClientSize = new Size(0x227, 0xf6);
         base.Controls.Add(this.lbldate);
         base.Controls.Add(this.lblSubject);
-        base.Controls.Add(this.lblneme);
+        base.Controls.Add(this.lblName);
         base.Controls.Add(this.pictureBox1);
-        base.Controls.Add(this.btn_Add);
+        base.Controls.Add(this.btn_Cancel);
         base.Controls.Add(this.lblStatus);
         base.Controls.Add(this.pb);
         base.Icon = (Icon)manager.GetObject(StringDecoder.GetString(-704588643));
@@ -684,7 +669,7 @@ public sealed class ExportForm : Form
 
     private IEWSClient ews_client;
     public bool loginFailed = false;
-    private bool blln_nodex = false;
+    private bool bln_checkedNodeFound = false;
     private bool bln_max;
     private bool bln_todatefilter;
     private bool bln_folderYear;
@@ -701,9 +686,9 @@ public sealed class ExportForm : Form
     private TreeView tv;
     private Label lbldate;
     private Label lblSubject;
-    private Label lblneme;
+    private Label lblName;
     private PictureBox pictureBox1;
-    private Button btn_Add;
+    private Button btn_Cancel;
     private Label lblStatus;
     private ProgressBar pb;
     private IContainer components = null;
