@@ -11,22 +11,22 @@ using Aspose.Email.Outlook.Pst;
 public partial class MessageExportForm : Form
 {
 
-    private char[] charForbld = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
-    private char[] charForbldNum = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' '};
+    private char[] invalidSubjectCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
+    private char[] digitCharacters = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' '};
 
     private IContainer components = null;
 
     // Instance Fields
-    private List<MapiMessage> en;
+    private List<MapiMessage> messages;
 
-    private Thread t;
+    private Thread copyThread;
 
     private string location;
 
     private string format;
 
-    private IEWSClient iewsc;
-    private ExchangeFolderInfo better;
+    private IEWSClient ewsClient;
+    private ExchangeFolderInfo backupFolder;
 
     private ProgressBar progressBar1;
     private Label lstatus;
@@ -39,7 +39,7 @@ public partial class MessageExportForm : Form
     public MessageExportForm(List<MapiMessage> list, string location, string format)
     {
         InitializeComponent();
-        this.en = list;
+        this.messages = list;
 
         this.location = location;
         this.format = format;
@@ -48,44 +48,44 @@ public partial class MessageExportForm : Form
     public MessageExportForm(IEWSClient client, List<MapiMessage> list, string format)
     {
         InitializeComponent();
-        this.en = list;
-        this.iewsc = client;
+        this.messages = list;
+        this.ewsClient = client;
 
         this.format = format;
-        this.iewsc.UseSlashAsFolderSeparator = true;
-        this.better = this.iewsc.CreateFolder(this.iewsc.MailboxInfo.RootUri, "IMAP_Backup " + DateTime.UtcNow.ToString().Replace(':', '-').Replace('/', '-'));
+        this.ewsClient.UseSlashAsFolderSeparator = true;
+        this.backupFolder = this.ewsClient.CreateFolder(this.ewsClient.MailboxInfo.RootUri, "IMAP_Backup " + DateTime.UtcNow.ToString().Replace(':', '-').Replace('/', '-'));
     }
 
-    private void WhatsInTheHeader(object varObject, EventArgs e)
+    private void MessageExportForm_Load(object sender, EventArgs e)
     {
-        this.t = new Thread(new ThreadStart(this.StartAction));
-        this.t.Start();
+        this.copyThread = new Thread(new ThreadStart(this.StartAction));
+        this.copyThread.Start();
     }
 
 
 
-    private void StopCopy(object varObject, FormClosingEventArgs e)
+    private void StopCopy(object sender, FormClosingEventArgs e)
     {
         // Closing the window stops the copy, as Cancel does, so the worker never updates a
         // closed window.
-        this.t.Abort();
+        this.copyThread.Abort();
     }
 
     private void StartAction()
     {
         if (this.format == "PST")
         {
-            this.Invoke(new MethodInvoker(this.ShowWhoHasFromThePst));
+            this.Invoke(new MethodInvoker(this.ShowPstStatus));
             using (PersonalStorage personalStorage = PersonalStorage.Create(this.location + "\\" + DateTime.UtcNow.ToString().Replace(':', '-').Replace('/', '-') + "_Backup.pst", FileFormatVersion.Unicode))
             {
                 FolderInfo folderInfo = personalStorage.RootFolder.AddSubFolder("Backup");
-                foreach (MapiMessage mapiMessage in this.en)
+                foreach (MapiMessage mapiMessage in this.messages)
                 {
                     PstExportContext context = new PstExportContext();
                     context.owner = this;
                     context.Message = mapiMessage;
 
-                    this.Invoke(new MethodInvoker(context.ShowBodyInThePst));
+                    this.Invoke(new MethodInvoker(context.ShowMessage));
                     folderInfo.AddMessage(context.Message);
                 }
             }
@@ -94,19 +94,19 @@ public partial class MessageExportForm : Form
         {
             try
             {
-                this.Invoke(new MethodInvoker(this.CopyIsRunning));
+                this.Invoke(new MethodInvoker(this.ShowExchangeStatus));
                 int num = 0;
-                foreach (MapiMessage mapiMessage2 in this.en)
+                foreach (MapiMessage mapiMessage2 in this.messages)
                 {
                     ExchangeExportContext context = new ExchangeExportContext();
                     context.owner = this;
                     context.Message = mapiMessage2;
-                    if (num < this.en.Count)
+                    if (num < this.messages.Count)
                     {
                         MailMessageInterpretor intepretor = MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage2.MessageClass);
                         Aspose.Email.Mail.MailMessage message = intepretor.Interpret(mapiMessage2);
-                        this.iewsc.AppendMessage(this.better.Uri, message);
-                        this.Invoke(new MethodInvoker(context.ShowSubjectInThePst));
+                        this.ewsClient.AppendMessage(this.backupFolder.Uri, message);
+                        this.Invoke(new MethodInvoker(context.ShowMessage));
                         num++;
                     }
                     else
@@ -115,35 +115,35 @@ public partial class MessageExportForm : Form
                     }
                 }
             }
-            catch (Exception ex2) when (!(ex2 is ThreadAbortException))
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
                 // A failed copy is shown, and the form closes without the success text.
                 this.Invoke(new MethodInvoker(delegate
                 {
-                    MessageBox.Show(this, ex2.Message);
+                    MessageBox.Show(this, ex.Message);
                     this.Close();
                 }));
                 return;
             }
         }
-        this.Invoke(new MethodInvoker(this.ShowHasBeenCopiedInTheExchang));
+        this.Invoke(new MethodInvoker(this.CopyCompleted));
     }
 
-    private void label3_MouseEnter(object cheese, EventArgs e)
+    private void cancel_MouseEnter(object sender, EventArgs e)
     {
         this.cancel.BackColor = Color.FromArgb(67, 130, 197);
         this.cancel.ForeColor = Color.White;
     }
 
-    private void label3_MouseLeave(object cheese, EventArgs e)
+    private void cancel_MouseLeave(object sender, EventArgs e)
     {
         this.cancel.BackColor = Color.White;
         this.cancel.ForeColor = Color.FromArgb(67, 130, 197);
     }
 
-    private void label1_Click(object cheese, EventArgs e)
+    private void cancel_Click(object sender, EventArgs e)
     {
-        this.t.Abort();
+        this.copyThread.Abort();
         MessageBox.Show("You are not Authorized User,please Contact Treeks IT Media .", "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         base.Close();
     }
@@ -190,9 +190,9 @@ public partial class MessageExportForm : Form
         this.cancel.TabIndex = 21;
         this.cancel.Text = "&Cancel";
         this.cancel.UseVisualStyleBackColor = false;
-        this.cancel.Click += new EventHandler(this.label1_Click);
-        this.cancel.MouseEnter += new EventHandler(this.label3_MouseEnter);
-        this.cancel.MouseLeave += new EventHandler(this.label3_MouseLeave);
+        this.cancel.Click += new EventHandler(this.cancel_Click);
+        this.cancel.MouseEnter += new EventHandler(this.cancel_MouseEnter);
+        this.cancel.MouseLeave += new EventHandler(this.cancel_MouseLeave);
         this.pictureBox1.Image = ImageResources.GetImage083();
         this.pictureBox1.Location = new Point(18, 60);
         this.pictureBox1.Name = "pictureBox1";
@@ -236,28 +236,28 @@ public partial class MessageExportForm : Form
         base.Name = "ProcessingForm";
         base.StartPosition = FormStartPosition.CenterScreen;
         this.Text = "Copying ...";
-        base.Load += new EventHandler(this.WhatsInTheHeader);
+        base.Load += new EventHandler(this.MessageExportForm_Load);
         base.FormClosing += new FormClosingEventHandler(this.StopCopy);
         ((ISupportInitialize)this.pictureBox1).EndInit();
         base.ResumeLayout(false);
         base.PerformLayout();
     }
 
-    private void ShowWhoHasFromThePst()
+    private void ShowPstStatus()
     {
         this.lstatus.Text = "Please Wait... Copying the Message to " + this.format + " Client ...";
         this.progressBar1.Value = 0;
-        this.progressBar1.Maximum = this.en.Count;
+        this.progressBar1.Maximum = this.messages.Count;
     }
 
-    private void CopyIsRunning()
+    private void ShowExchangeStatus()
     {
         this.lstatus.Text = "Please Wait... Copying the Message to " + this.format + " Client ...";
         this.progressBar1.Value = 0;
-        this.progressBar1.Maximum = this.en.Count;
+        this.progressBar1.Maximum = this.messages.Count;
     }
 
-    private void ShowHasBeenCopiedInTheExchang()
+    private void CopyCompleted()
     {
         this.lstatus.Text = "Messages has been successfully copied...";
         base.DialogResult = DialogResult.OK;
@@ -276,7 +276,7 @@ public partial class MessageExportForm : Form
         public MapiMessage Message;
         public MessageExportForm owner;
 
-        public void ShowBodyInThePst()
+        public void ShowMessage()
         {
             this.owner.ShowCopiedMessage(this.Message);
         }
@@ -287,7 +287,7 @@ public partial class MessageExportForm : Form
         public MapiMessage Message;
         public MessageExportForm owner;
 
-        public void ShowSubjectInThePst()
+        public void ShowMessage()
         {
             this.owner.ShowCopiedMessage(this.Message);
         }
