@@ -145,9 +145,6 @@ public sealed class LoginForm : Form
 				// The timeout is in milliseconds, so 1000000 allows about 16.7 minutes per
 				// request.
 				GetEwsClient().Timeout = 1000000;
-				// Setting DialogResult on a modal form closes it, and the caller then reads the
-				// client and user name.
-				base.DialogResult = DialogResult.OK;
 			}
 			else
 			{
@@ -157,6 +154,13 @@ public sealed class LoginForm : Form
 				Invoke(new MethodInvoker(ResetCredentials));
 			}
 			Invoke(new MethodInvoker(HideLoading));
+			if (connected)
+			{
+				// Setting DialogResult on a modal form closes it, and the caller then reads the
+				// client and user name. It is set last, on the window's own thread: set from this
+				// one, Mono now and then ended the caller's next dialog at once.
+				Invoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
+			}
 		}
 		catch (WebException ex)
 		{
